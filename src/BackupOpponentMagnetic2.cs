@@ -1,0 +1,383 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class BackupOpponentMagnetic2 : MonoBehaviour {
+	
+	public int indexNumber;
+	private int lap = 1;
+	public int positioning;
+	
+	private int lapRemaining = 3;
+	
+	//waypoint controller START
+	
+	private float minSpeed = 45;
+	private float maxSpeed = 52;
+	public float lateralForceMultiplier = 1.2f;
+	private float normalSpeed;
+	
+	private float maxBoost = 50;	
+	
+	public float turnSpeed = 60;
+	private float distanceToGround = 1;
+	
+	private Vector3 castedPoint;
+	
+	public float groundVel = 0.5f;
+	
+	public bool jumping;
+	
+	private float downForce = 30;
+	
+	public float boostTime = 2;
+	public bool onBoost;
+	
+	public LayerMask layerMask;
+	
+	private float smoothAlign = 8;
+	private float smoothUp;
+	
+	public GameObject waypointContainer;
+	
+	Transform[] waypoints;
+	float waypointRadius;
+	
+	public bool loop = true;
+	
+	//Raycast Settings START
+	Vector3 targetHeading;
+	public int targetwaypoint;
+	
+	float turn;
+	public float smoothSteer = 0.3f;
+	//Raycast Settings END
+	
+	
+	
+	Vector3 velocity = Vector3.zero;
+	
+	float previousRotation;
+	float rotationMagnitude;
+	
+	Vector3 next;
+	
+	private bool gameStart;
+	
+	private float acceleration = 10;
+	
+	Vector3 myNormal;
+	float turnAngle;
+	
+	public static float distance;
+	RaycastHit hit;
+	private float speed;
+	
+	Vector3 surfaceNormal;
+	Vector3 myForward;
+	Quaternion targetRotation;
+	Quaternion rotateTo;
+	
+	//raycast hover variable
+	Ray ray;
+	
+	float steerMaxAngle = 180f;
+	Vector3 relativeTarget;
+	float targetAngle;
+	public static float yAngle;
+	float smooth = 0.3f;
+	float yVelocity;
+	
+	//timer per lap
+	int startTime;
+	int timeLeft;
+	float waypointDifferenzial;
+	
+	public float audioClipSpeed = 25;
+	public float pitch;
+	
+	public float distanceFromStart;
+	
+	private int counter;
+	
+	int startBestLap;
+	float rayDistance = 2;
+	
+	Transform thisTransform;
+	
+	public bool cacca;
+	
+	
+	
+	public float distFromNextWaypoint;
+	
+	
+	void Awake() { thisTransform = transform; }
+	// Use this for initialization
+	void Start () {
+		
+		waypointRadius = CalculateOfPosition.waypointRadius;
+		
+		myNormal = thisTransform.up;
+		
+		// Each opponent gets its own cruise speed between 45 and 52.
+		normalSpeed = Random.Range(minSpeed, maxSpeed);
+		
+		smoothUp = Random.Range(0.3f, 0.6f);
+		
+		speed = normalSpeed;
+		
+		gameStart = false;
+		
+		startTime = 6;
+		
+		targetwaypoint = 0;
+		
+		waypointDifferenzial = Random.Range(-2.5f, 2.5f);
+	
+	}//END START
+	
+	void FixedUpdate () {
+		
+		// Progress is the waypoint index times the lap, so waypoint 5 on lap 2 gives 10; lap
+		// starts at 1, so on the first lap it equals the index.
+		distanceFromStart = targetwaypoint * lap;
+		
+		CalculateOfPosition.positionValues[indexNumber] = distanceFromStart;
+			
+			switchWaypoints();
+		
+			// Waypoints are switched first, so the heading uses an index already wrapped below
+			// waypoints.Length.
+			targetHeading = waypoints[targetwaypoint].position;
+				
+			UpdateWithTargetPosition(targetHeading);
+			
+			applyJumpBehaviour();
+			
+	}//END FIXEDUPDATE
+	
+	void Update() {
+		
+		if (!gameStart) {
+			
+			cacca = ControlsOfShip.gameStart;
+			
+			if (cacca) gameStart = true;
+			
+		}
+		
+		
+		
+			castRay();
+		
+			hover(castedPoint, distanceToGround);
+		
+			if (onBoost) StartCoroutine(boost());
+		
+	}//END UPDATE
+	
+	
+	
+	//Raycast hover method START
+	public void castRay() {
+		ray = new Ray (thisTransform.position, -myNormal);
+		if(Physics.Raycast(ray,out hit, rayDistance, layerMask.value)) {	
+		
+			surfaceNormal = hit.normal;
+			distance = hit.distance;
+			castedPoint = hit.point;
+			// Crossing the current right with the surface normal gives a forward on the surface
+			// plane, so LookRotation keeps the heading while the craft tilts to the track.
+			myForward = Vector3.Cross (thisTransform.right, surfaceNormal);
+			targetRotation = Quaternion.LookRotation(myForward, surfaceNormal);
+			rotateTo = Quaternion.Slerp (thisTransform.rotation, targetRotation,Time.deltaTime * smoothAlign);
+			
+			thisTransform.rotation = rotateTo;
+			
+			// myNormal changes only on a hit, so after a miss the next ray still goes along the
+			// last known down.
+			myNormal = thisTransform.up;
+			
+		}
+	
+	}//END CASTRAY
+	
+	public void applyJumpBehaviour(){
+		
+			
+			// A missed cast leaves no collider in hit, which marks the craft as airborne.
+			if(hit.collider == null) jumping = true;
+			
+			if (jumping) {
+				rigidbody.AddForce(Vector3.down * downForce, ForceMode.Force);
+			}
+			
+			if(distance < distanceToGround){
+				// Jumping clears only when the ray hits within distanceToGround.
+				if (hit.collider != null) jumping = false;
+				//torna a terra
+			}
+			
+	}
+	//Raycast hover method END
+	
+	//BOOST WAIT START
+	public IEnumerator boost() {
+			
+			speed = maxBoost;
+			
+			yield return new WaitForSeconds(boostTime);
+			
+			onBoost = false;
+			
+			speed = normalSpeed;
+
+	}//END BOOST NUM ENUMERATOR	
+	//BOOST WAIT END
+	
+	
+	//SWITCH WAYPOINTS START
+	public void switchWaypoints() {
+		
+		// waypoints must be filled by getWaypoints before the first FixedUpdate.
+		// GetComponentsInChildren also returns the container's own transform, so it is element 0.
+		distFromNextWaypoint = Vector3.Distance(thisTransform.position, waypoints[targetwaypoint].position);
+		
+		if (distFromNextWaypoint <= waypointRadius){
+			targetwaypoint++;	
+			
+			if (targetwaypoint >= waypoints.Length) {
+				targetwaypoint = 0;
+				lap++;
+				
+				if (!loop) enabled = false;
+			}
+		}
+	}//END SWITCH WAYPOINTS
+	
+	public void calculatePos() {
+	}
+	
+	//raycast hover START
+	public void applyFixedHover() {
+		
+		if(distance < distanceToGround){
+				if(rigidbody.velocity.sqrMagnitude > 10 && hit.collider != null){
+					thisTransform.Translate(Vector3.up * (distanceToGround - distance), Space.Self);
+				}
+				else if (distance < distanceToGround) thisTransform.Translate (Vector3.up * (distanceToGround - distance) * (Time.deltaTime * smoothUp), Space.Self);
+			}
+			if(distance > distanceToGround && hit.collider != null) {
+				thisTransform.Translate (Vector3.down * (distance - distanceToGround), Space.Self);
+			}
+			
+			if (hit.collider == null) {
+				float a = Mathf.Lerp(thisTransform.rotation.z, 0, Time.deltaTime);
+				Quaternion c = thisTransform.rotation;
+				c.z = a;
+				thisTransform.rotation = c;
+				jumping = true;
+			}
+			
+	}//end raycast hover
+	
+	public void getWaypoints() { 
+		waypoints = waypointContainer.GetComponentsInChildren<Transform>();
+	}//END GET WAYPOINTS
+	
+	
+	//steering variable
+	
+	float GetRotationMagnitude() {
+		
+		return rotationMagnitude;
+	
+	}
+	
+	void UpdateWithTargetPosition(Vector3 target) {
+		
+		relativeTarget = thisTransform.InverseTransformPoint(target);	
+		
+		// The signed angle is in degrees, positive when the target is to the right; a local target
+		// at (1, 0, 1) gives 45.
+		targetAngle = Mathf.Atan2(relativeTarget.x, relativeTarget.z);
+		
+		targetAngle *= Mathf.Rad2Deg;
+		
+		targetAngle = Mathf.Clamp(targetAngle, -steerMaxAngle, steerMaxAngle);
+		
+		yAngle = Mathf.SmoothDampAngle(0, targetAngle, ref yVelocity, smooth);
+		
+		
+		
+		if (gameStart) rigidbody.AddRelativeForce(Vector3.forward * speed, ForceMode.Force);
+		
+		if (Mathf.Abs(targetAngle) > 6)
+			rigidbody.AddRelativeForce(new Vector3 (Mathf.Sign(targetAngle), 0, 0) * (speed * lateralForceMultiplier), ForceMode.Force);
+		
+		// Drag grows on sharp turns: speed 50 gives drag 7.5.
+		if (Mathf.Abs(targetAngle) > 30)
+				rigidbody.drag = speed * 0.15f; else
+				rigidbody.drag = 1;
+		
+		thisTransform.Rotate(0, yAngle, 0);
+		
+	}//END UPDATE WITH TARGET POSITION
+	
+	
+	public void AddLap() {
+		lap++;
+		
+		// With lapRemaining 3, thrust stops once lap reaches 3.
+		if (lap >= lapRemaining) gameStart = false;
+	}
+	
+	
+	void OnBecameInvisible() {
+		renderer.enabled = false;
+	}
+	
+	public void StartCrono() {
+		
+		// The first call only counts; every later call adds a lap.
+		if (startBestLap < 2) startBestLap ++;
+		
+		if (startBestLap >= 2)AddLap();
+	}
+	
+	
+	public void calculateEnginePitchSound(){
+		
+		// 50 units per second over 25 gives pitch 2; the clamp keeps it between 0.5 and 3.
+		pitch = rigidbody.velocity.magnitude / audioClipSpeed;
+		audio.pitch = Mathf.Clamp(pitch, 0.5f, 3);
+		
+		positioning = Mathf.Clamp (positioning, 1, 30);
+	}
+	
+	
+	
+	public void hover (Vector3 target, float distanceFrom) {
+		
+		Vector3 relativeSurface;
+		
+		relativeSurface = thisTransform.InverseTransformPoint(target);	
+		
+		if (!jumping) {
+			if(distance < distanceToGround){
+				if(rigidbody.velocity.sqrMagnitude < 10 && hit.collider != null){
+					thisTransform.Translate(Vector3.up * (distanceToGround - distance) * Time.deltaTime, Space.Self);
+					return;
+				}
+			}
+			
+			// If the hit point is 1.5 below, this moves down 0.5, leaving the craft distanceFrom
+			// above it.
+			thisTransform.Translate (0, relativeSurface.y + distanceFrom, 0, Space.Self);
+		}
+		
+	}//END HOVERING	
+	
+	
+}//END BACKUP OPPONENT WPC

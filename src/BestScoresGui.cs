@@ -1,0 +1,414 @@
+using UnityEngine;
+
+ [System.Serializable]
+ public class BestScoresGui : MonoBehaviour
+ {
+	public GameObject SavedPrefencesLink;
+	
+	// Track variables names to save
+	public UILabel track1Time;
+	public UILabel track2Time;
+	public UILabel track3Time;
+	public UILabel track4Time;
+	public UILabel track5Time;
+	public UILabel track6Time;	
+	public UILabel track7Time;
+	public UILabel track8Time;
+	public UILabel track9Time;
+	public UILabel track10Time;	
+	public UILabel track11Time;
+	public UILabel track12Time;
+	public UILabel track13Time;
+	public UILabel track14Time;
+	public UILabel track15Time;
+	public UILabel track16Time;		
+	public UILabel track17Time;
+
+	public UILabel bestTrack1Time;
+	public UILabel bestTrack2Time;
+	public UILabel bestTrack3Time;
+	public UILabel bestTrack4Time;
+	public UILabel bestTrack5Time;
+	public UILabel bestTrack6Time;	
+	public UILabel bestTrack7Time;
+	public UILabel bestTrack8Time;
+	public UILabel bestTrack9Time;
+	public UILabel bestTrack10Time;	
+	public UILabel bestTrack11Time;
+	public UILabel bestTrack12Time;
+	public UILabel bestTrack13Time;
+	public UILabel bestTrack14Time;
+	public UILabel bestTrack15Time;
+	public UILabel bestTrack16Time;		
+	public UILabel bestTrack17Time;
+	
+	public UILabel bestTimeTrack1InSelection;
+	public UILabel bestTimeTrack2InSelection;
+	public UILabel bestTimeTrack3InSelection;
+	public UILabel bestTimeTrack4InSelection;
+	public UILabel bestTimeTrack5InSelection;
+	public UILabel bestTimeTrack6InSelection;	
+	public UILabel bestTimeTrack7InSelection;
+	public UILabel bestTimeTrack8InSelection;
+	public UILabel bestTimeTrack9InSelection;
+	public UILabel bestTimeTrack10InSelection;	
+	public UILabel bestTimeTrack11InSelection;
+	public UILabel bestTimeTrack12InSelection;
+	public UILabel bestTimeTrack13InSelection;
+	public UILabel bestTimeTrack14InSelection;
+	public UILabel bestTimeTrack15InSelection;
+	public UILabel bestTimeTrack16InSelection;		
+	public UILabel bestTimeTrack17InSelection;
+	
+	public UILabel totalTimeTrack1InSelection;
+	public UILabel totalTimeTrack2InSelection;
+	public UILabel totalTimeTrack3InSelection;
+	public UILabel totalTimeTrack4InSelection;
+	public UILabel totalTimeTrack5InSelection;
+	public UILabel totalTimeTrack6InSelection;	
+	public UILabel totalTimeTrack7InSelection;
+	public UILabel totalTimeTrack8InSelection;
+	public UILabel totalTimeTrack9InSelection;
+	public UILabel totalTimeTrack10InSelection;	
+	public UILabel totalTimeTrack11InSelection;
+	public UILabel totalTimeTrack12InSelection;
+	public UILabel totalTimeTrack13InSelection;
+	public UILabel totalTimeTrack14InSelection;
+	public UILabel totalTimeTrack15InSelection;
+	public UILabel totalTimeTrack16InSelection;		
+	public UILabel totalTimeTrack17InSelection;
+	
+	public UILabel totalCredits;
+	public UILabel totalCreditsMenu;
+
+	float tempTime;
+	int tempLapMin;
+	int tempLapSec;
+	int tempLapFraction;
+	int loadedCredits;
+
+	/// <summary>
+	/// This holds three ints per track (minutes, seconds, tenths) stored separately in PlayerPrefs,
+	/// so 17 tracks need 51 slots. The display code indexes it as 3 * track plus 0, 1 or 2.
+	/// </summary>
+	int [] loadedLapData = new int [51];
+	/// <summary>
+	/// This is public static, so other scripts read the same three-slot-per-track values: minutes,
+	/// seconds and tenths for 17 tracks in 51 slots. Every instance shares and overwrites it.
+	/// </summary>
+	public static int [] convertedBOATdata = new int [51];
+	float [] CurrBestLaps = new float [17];
+	float [] BOATdata = new float [17];
+
+	float [] totalTimesData = new float [17];
+	/// <summary>
+	/// This uses the same 3-per-track layout as loadedLapData, filled by ConvertTotalTimes from
+	/// totalTimesData.
+	/// </summary>
+	int [] convertedTotalTimesData = new int [51];
+	
+	int X;
+	int z;
+	int w;
+	int y;
+	 
+	 	
+	 public void Start()
+	 {		
+		// The order matters here. Loading must come before CheckBetterTime, and both must come
+		// before the conversions, because DisplayGUI only formats the arrays those conversions
+		// fill.
+		LoadData();
+		CheckBetterTime();
+		ConvertTimes();
+		ConvertTotalTimes();
+		// This refreshes the labels every 3 seconds, starting immediately. It only reformats
+		// arrays that were already converted, so PlayerPrefs changes made after Start show up only
+		// in loadedLapData and credits, and only after LoadData runs again.
+		InvokeRepeating("DisplayGUI",0,3); 
+	 }
+	 
+	 public void CheckBetterTime()
+	 {
+		// This must run after LoadData and before ConvertTimes. BOATdata starts as all zeros, so
+		// on the first pass every entry takes the value from CurrBestLaps.
+		for(int i = 0; i < BOATdata.Length; i++)
+		{
+			// A stored best of 0 means no lap was saved, so any saved best lap replaces it. When
+			// both are 0, the entry stays 0 and displays as 00'00''00.
+			if(BOATdata[i] > CurrBestLaps[i] || BOATdata[i] == 0)
+			{
+				BOATdata[i] = CurrBestLaps[i];
+			}
+		}
+	 }
+	 
+	 public void DisplayGUI()
+	 {		
+		// Update current best lap times
+
+		track1Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[0], (int)loadedLapData[1], (int)loadedLapData[2]);
+		track2Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[3], (int)loadedLapData[4], (int)loadedLapData[5]);
+		track3Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[6], (int)loadedLapData[7], (int)loadedLapData[8]);
+		track4Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[9], (int)loadedLapData[10], (int)loadedLapData[11]);
+		track5Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[12], (int)loadedLapData[13], (int)loadedLapData[14]);
+		track6Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[15], (int)loadedLapData[16], (int)loadedLapData[17]);
+		track7Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[18], (int)loadedLapData[19], (int)loadedLapData[20]);
+		track8Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[21], (int)loadedLapData[22], (int)loadedLapData[23]);
+		track9Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[24], (int)loadedLapData[25], (int)loadedLapData[26]);
+		track10Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[27], (int)loadedLapData[28], (int)loadedLapData[29]);
+		track11Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[30], (int)loadedLapData[31], (int)loadedLapData[32]);
+		track12Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[33], (int)loadedLapData[34], (int)loadedLapData[35]);
+		track13Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[36], (int)loadedLapData[37], (int)loadedLapData[38]);
+		track14Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[39], (int)loadedLapData[40], (int)loadedLapData[41]);
+		track15Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[42], (int)loadedLapData[43], (int)loadedLapData[44]);
+		track16Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[45], (int)loadedLapData[46], (int)loadedLapData[47]);
+		track17Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[48], (int)loadedLapData[49], (int)loadedLapData[50]);		
+		
+		// Update best lap times
+		
+		bestTrack1Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[0], (int)convertedBOATdata[1], (int)convertedBOATdata[2]);
+		bestTrack2Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[3], (int)convertedBOATdata[4], (int)convertedBOATdata[5]);
+		bestTrack3Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[6], (int)convertedBOATdata[7], (int)convertedBOATdata[8]);
+		bestTrack4Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[9], (int)convertedBOATdata[10], (int)convertedBOATdata[11]);
+		bestTrack5Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[12], (int)convertedBOATdata[13], (int)convertedBOATdata[14]);
+		bestTrack6Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[15], (int)convertedBOATdata[16], (int)convertedBOATdata[17]);
+		bestTrack7Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[18], (int)convertedBOATdata[19], (int)convertedBOATdata[20]);
+		bestTrack8Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[21], (int)convertedBOATdata[22], (int)convertedBOATdata[23]);
+		bestTrack9Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[24], (int)convertedBOATdata[25], (int)convertedBOATdata[26]);
+		bestTrack10Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[27], (int)convertedBOATdata[28], (int)convertedBOATdata[29]);
+		bestTrack11Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[30], (int)convertedBOATdata[31], (int)convertedBOATdata[32]);
+		bestTrack12Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[33], (int)convertedBOATdata[34], (int)convertedBOATdata[35]);
+		bestTrack13Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[36], (int)convertedBOATdata[37], (int)convertedBOATdata[38]);
+		bestTrack14Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[39], (int)convertedBOATdata[40], (int)convertedBOATdata[41]);
+		bestTrack15Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[42], (int)convertedBOATdata[43], (int)convertedBOATdata[44]);
+		bestTrack16Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[45], (int)convertedBOATdata[46], (int)convertedBOATdata[47]);
+		bestTrack17Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[48], (int)convertedBOATdata[49], (int)convertedBOATdata[50]);
+		
+		// Best times in selection screens
+		
+		bestTimeTrack1InSelection.text = "BEST LAP: " + bestTrack1Time.text;
+		bestTimeTrack2InSelection.text = "BEST LAP: " + bestTrack2Time.text;
+		bestTimeTrack3InSelection.text = "BEST LAP: " + bestTrack3Time.text;
+		bestTimeTrack4InSelection.text = "BEST LAP: " + bestTrack4Time.text;
+		bestTimeTrack5InSelection.text = "BEST LAP: " + bestTrack5Time.text;
+		bestTimeTrack6InSelection.text = "BEST LAP: " + bestTrack6Time.text;
+		bestTimeTrack7InSelection.text = "BEST LAP: " + bestTrack7Time.text;
+		bestTimeTrack8InSelection.text = "BEST LAP: " + bestTrack8Time.text;
+		bestTimeTrack9InSelection.text = "BEST LAP: " + bestTrack9Time.text;	
+		bestTimeTrack10InSelection.text = "BEST LAP: " + bestTrack10Time.text;
+		bestTimeTrack11InSelection.text = "BEST LAP: " + bestTrack11Time.text;
+		bestTimeTrack12InSelection.text = "BEST LAP: "+ bestTrack12Time.text;
+		bestTimeTrack13InSelection.text = "BEST LAP: "+ bestTrack13Time.text;
+		bestTimeTrack14InSelection.text = "BEST LAP: "+ bestTrack14Time.text;
+		bestTimeTrack15InSelection.text = "BEST LAP: "+ bestTrack15Time.text;
+		bestTimeTrack16InSelection.text = "BEST LAP: "+ bestTrack16Time.text;
+		bestTimeTrack17InSelection.text = "BEST LAP: "+ bestTrack17Time.text;	
+		
+		totalTimeTrack1InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[0], (int)convertedTotalTimesData[1], (int)convertedTotalTimesData[2]);
+		totalTimeTrack2InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[3], (int)convertedTotalTimesData[4], (int)convertedTotalTimesData[5]);
+		totalTimeTrack3InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[6], (int)convertedTotalTimesData[7], (int)convertedTotalTimesData[8]);
+		totalTimeTrack4InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[9], (int)convertedTotalTimesData[10], (int)convertedTotalTimesData[11]);
+		totalTimeTrack5InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[12], (int)convertedTotalTimesData[13], (int)convertedTotalTimesData[14]);
+		totalTimeTrack6InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[15], (int)convertedTotalTimesData[16], (int)convertedTotalTimesData[17]);
+		totalTimeTrack7InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[18], (int)convertedTotalTimesData[19], (int)convertedTotalTimesData[20]);
+		totalTimeTrack8InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[21], (int)convertedTotalTimesData[22], (int)convertedTotalTimesData[23]);
+		totalTimeTrack9InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[24], (int)convertedTotalTimesData[25], (int)convertedTotalTimesData[26]);
+		totalTimeTrack10InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[27], (int)convertedTotalTimesData[28], (int)convertedTotalTimesData[29]);
+		totalTimeTrack11InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[30], (int)convertedTotalTimesData[31], (int)convertedTotalTimesData[32]);
+		totalTimeTrack12InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[33], (int)convertedTotalTimesData[34], (int)convertedTotalTimesData[35]);
+		totalTimeTrack13InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[36], (int)convertedTotalTimesData[37], (int)convertedTotalTimesData[38]);
+		totalTimeTrack14InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[39], (int)convertedTotalTimesData[40], (int)convertedTotalTimesData[41]);
+		totalTimeTrack15InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[42], (int)convertedTotalTimesData[43], (int)convertedTotalTimesData[44]);
+		totalTimeTrack16InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[45], (int)convertedTotalTimesData[46], (int)convertedTotalTimesData[47]);
+		totalTimeTrack17InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[48], (int)convertedTotalTimesData[49], (int)convertedTotalTimesData[50]);
+		
+		// Update total credits
+		
+		totalCredits.text = loadedCredits.ToString();	
+		totalCreditsMenu.text = "Your Credits : " + loadedCredits.ToString();
+		
+	 }
+	 
+	 public void ConvertTimes()
+	 {
+		 // X is a field that is never reset, so this loop converts BOATdata only on its first
+		 // call. A later call starts with X already at 17 and writes nothing. Each second of track
+		 // time fills three slots. For example, 83.47 seconds becomes 1, 23 and 4 at indices 3i,
+		 // 3i+1 and 3i+2.
+		 for(; X < BOATdata.Length; X++)
+		 {
+			// Calculate min, sec from total time		 
+			tempTime = BOATdata[X];
+					
+			// The cast truncates toward zero, so times of an hour or more still give whole
+			// minutes. For example, 3725 seconds gives 62 minutes, and the "00" format prints 62
+			// in full rather than clipping it.
+			tempLapMin = (int)(tempTime / 60);					
+			tempLapSec = (int)(tempTime % 60);
+			// This keeps only the tenths digit, truncated rather than rounded. For example, 83.47
+			// * 10 = 834.7, 834.7 % 10 = 4.7, and the cast gives 4.
+			tempLapFraction = (int)((tempTime * 10) % 10);				
+
+			// Assign converted times to convertedBOATdata array
+							
+			convertedBOATdata[z] = tempLapMin; z++;
+			convertedBOATdata[z] = tempLapSec; z++;
+			convertedBOATdata[z] = tempLapFraction; z++;
+			 
+		 }
+	 }
+	 
+	 public void ConvertTotalTimes()
+	 {
+		 // This uses the same one-shot pattern as ConvertTimes. The counters w and y persist, so a
+		 // second call converts nothing and y would stay at 51.
+		 for(; w < totalTimesData.Length; w++)
+		 {
+			// Calculate min, sec from total time		 
+			tempTime = totalTimesData[w];
+					
+			tempLapMin = (int)(tempTime / 60);					
+			tempLapSec = (int)(tempTime % 60);
+			tempLapFraction = (int)((tempTime * 10) % 10);				
+
+			// Assign converted times to local convertedTotalTimesData array
+							
+			convertedTotalTimesData[y] = tempLapMin; y++;
+			convertedTotalTimesData[y] = tempLapSec; y++;
+			convertedTotalTimesData[y] = tempLapFraction; y++;
+			 
+		 }
+	 }
+
+	
+	 public void LoadData()
+	 {			
+		// Lap times
+		
+		loadedLapData[0] = PlayerPrefs.GetInt("LapMinTrack1");
+		loadedLapData[1] = PlayerPrefs.GetInt("LapSecTrack1");
+		loadedLapData[2] = PlayerPrefs.GetInt("LapFractionTrack1");
+		
+		loadedLapData[3] = PlayerPrefs.GetInt("LapMinTrack2");
+		loadedLapData[4] = PlayerPrefs.GetInt("LapSecTrack2");
+		loadedLapData[5] = PlayerPrefs.GetInt("LapFractionTrack2");
+		
+		loadedLapData[6] = PlayerPrefs.GetInt("LapMinTrack3");
+		loadedLapData[7] = PlayerPrefs.GetInt("LapSecTrack3");
+		loadedLapData[8] = PlayerPrefs.GetInt("LapFractionTrack3");	
+		
+		loadedLapData[9] = PlayerPrefs.GetInt("LapMinTrack4");
+		loadedLapData[10] = PlayerPrefs.GetInt("LapSecTrack4");
+		loadedLapData[11] = PlayerPrefs.GetInt("LapFractionTrack4");
+		
+		loadedLapData[12] = PlayerPrefs.GetInt("LapMinTrack5");
+		loadedLapData[13] = PlayerPrefs.GetInt("LapSecTrack5");
+		loadedLapData[14] = PlayerPrefs.GetInt("LapFractionTrack5");
+		
+		loadedLapData[15] = PlayerPrefs.GetInt("LapMinTrack6");
+		loadedLapData[16] = PlayerPrefs.GetInt("LapSecTrack6");
+		loadedLapData[17] = PlayerPrefs.GetInt("LapFractionTrack6");
+
+		loadedLapData[18] = PlayerPrefs.GetInt("LapMinTrack7");
+		loadedLapData[19] = PlayerPrefs.GetInt("LapSecTrack7");
+		loadedLapData[20] = PlayerPrefs.GetInt("LapFractionTrack7");
+		
+		loadedLapData[21] = PlayerPrefs.GetInt("LapMinTrack8");
+		loadedLapData[22] = PlayerPrefs.GetInt("LapSecTrack8");
+		loadedLapData[23] = PlayerPrefs.GetInt("LapFractionTrack8");
+		
+		loadedLapData[24] = PlayerPrefs.GetInt("LapMinTrack9");
+		loadedLapData[25] = PlayerPrefs.GetInt("LapSecTrack9");
+		loadedLapData[26] = PlayerPrefs.GetInt("LapFractionTrack9");
+		
+		loadedLapData[27] = PlayerPrefs.GetInt("LapMinTrack10");
+		loadedLapData[28] = PlayerPrefs.GetInt("LapSecTrack10");
+		loadedLapData[29] = PlayerPrefs.GetInt("LapFractionTrack10");
+		
+		loadedLapData[30] = PlayerPrefs.GetInt("LapMinTrack11");
+		loadedLapData[31] = PlayerPrefs.GetInt("LapSecTrack11");
+		loadedLapData[32] = PlayerPrefs.GetInt("LapFractionTrack11");
+		
+		loadedLapData[33] = PlayerPrefs.GetInt("LapMinTrack12");
+		loadedLapData[34] = PlayerPrefs.GetInt("LapSecTrack12");
+		loadedLapData[35] = PlayerPrefs.GetInt("LapFractionTrack12");
+		
+		loadedLapData[36] = PlayerPrefs.GetInt("LapMinTrack13");
+		loadedLapData[37] = PlayerPrefs.GetInt("LapSecTrack13");
+		loadedLapData[38] = PlayerPrefs.GetInt("LapFractionTrack13");
+		
+		loadedLapData[39] = PlayerPrefs.GetInt("LapMinTrack14");
+		loadedLapData[40] = PlayerPrefs.GetInt("LapSecTrack14");
+		loadedLapData[41] = PlayerPrefs.GetInt("LapFractionTrack14");
+		
+		loadedLapData[42] = PlayerPrefs.GetInt("LapMinTrack15");
+		loadedLapData[43] = PlayerPrefs.GetInt("LapSecTrack15");
+		loadedLapData[44] = PlayerPrefs.GetInt("LapFractionTrack15");
+		
+		loadedLapData[45] = PlayerPrefs.GetInt("LapMinTrack16");
+		loadedLapData[46] = PlayerPrefs.GetInt("LapSecTrack16");
+		loadedLapData[47] = PlayerPrefs.GetInt("LapFractionTrack16");
+		
+		loadedLapData[48] = PlayerPrefs.GetInt("LapMinTrack17");
+		loadedLapData[49] = PlayerPrefs.GetInt("LapSecTrack17");
+		loadedLapData[50] = PlayerPrefs.GetInt("LapFractionTrack17");							
+			 
+		// Best lap times
+		
+		CurrBestLaps[0] = PlayerPrefs.GetFloat("BestLapTrack1");
+		CurrBestLaps[1] = PlayerPrefs.GetFloat("BestLapTrack2");
+		CurrBestLaps[2] = PlayerPrefs.GetFloat("BestLapTrack3");
+		CurrBestLaps[3] = PlayerPrefs.GetFloat("BestLapTrack4");
+		CurrBestLaps[4] = PlayerPrefs.GetFloat("BestLapTrack5");
+		CurrBestLaps[5] = PlayerPrefs.GetFloat("BestLapTrack6");
+		CurrBestLaps[6] = PlayerPrefs.GetFloat("BestLapTrack7");
+		CurrBestLaps[7] = PlayerPrefs.GetFloat("BestLapTrack8");
+		CurrBestLaps[8] = PlayerPrefs.GetFloat("BestLapTrack9");
+		CurrBestLaps[9] = PlayerPrefs.GetFloat("BestLapTrack10");
+		CurrBestLaps[10] = PlayerPrefs.GetFloat("BestLapTrack11");
+		CurrBestLaps[11] = PlayerPrefs.GetFloat("BestLapTrack12");
+		CurrBestLaps[12] = PlayerPrefs.GetFloat("BestLapTrack13");
+		CurrBestLaps[13] = PlayerPrefs.GetFloat("BestLapTrack14");
+		CurrBestLaps[14] = PlayerPrefs.GetFloat("BestLapTrack15");
+		CurrBestLaps[15] = PlayerPrefs.GetFloat("BestLapTrack16");
+		CurrBestLaps[16] = PlayerPrefs.GetFloat("BestLapTrack17");		 
+
+		// Total times
+		
+		totalTimesData[0] = PlayerPrefs.GetFloat("TotalTimeTrack1");
+		totalTimesData[1] = PlayerPrefs.GetFloat("TotalTimeTrack2");
+		totalTimesData[2] = PlayerPrefs.GetFloat("TotalTimeTrack3");
+		totalTimesData[3] = PlayerPrefs.GetFloat("TotalTimeTrack4");
+		totalTimesData[4] = PlayerPrefs.GetFloat("TotalTimeTrack5");
+		totalTimesData[5] = PlayerPrefs.GetFloat("TotalTimeTrack6");
+		totalTimesData[6] = PlayerPrefs.GetFloat("TotalTimeTrack7");
+		totalTimesData[7] = PlayerPrefs.GetFloat("TotalTimeTrack8");
+		totalTimesData[8] = PlayerPrefs.GetFloat("TotalTimeTrack9");
+		totalTimesData[9] = PlayerPrefs.GetFloat("TotalTimeTrack10");
+		totalTimesData[10] = PlayerPrefs.GetFloat("TotalTimeTrack11");
+		totalTimesData[11] = PlayerPrefs.GetFloat("TotalTimeTrack12");
+		totalTimesData[12] = PlayerPrefs.GetFloat("TotalTimeTrack13");
+		totalTimesData[13] = PlayerPrefs.GetFloat("TotalTimeTrack14");
+		totalTimesData[14] = PlayerPrefs.GetFloat("TotalTimeTrack15");
+		totalTimesData[15] = PlayerPrefs.GetFloat("TotalTimeTrack16");
+		totalTimesData[16] = PlayerPrefs.GetFloat("TotalTimeTrack17");
+		
+		// Total credits
+		
+		loadedCredits = PlayerPrefs.GetInt("TotalScore");
+	 }
+	 
+	 public void DeleteAllData()
+	 {		 
+		// This wipes every PlayerPrefs key for the game, not only the keys read here. LoadData
+		// then refills the arrays with zeros. The converted best and total arrays are not rebuilt,
+		// because their loop counters are never reset.
+		PlayerPrefs.DeleteAll();
+		LoadData();
+		// The message is optional. If the linked object has no CheckData method, nothing is
+		// reported. SavedPrefencesLink must still be assigned, or the call fails on a null
+		// reference.
+		SavedPrefencesLink.SendMessage("CheckData", SendMessageOptions.DontRequireReceiver);
+	 }
+ }

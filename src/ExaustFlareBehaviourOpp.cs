@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ExaustFlareBehaviourOpp : MonoBehaviour {
+	public float ScaleFactor;
+	private OpponentBehaviour veicleVel;
+	private float cacca;
+	
+	public ExaustFlareBehaviourOpp() {
+		ScaleFactor = 100;
+	}
+	
+	/// <summary>
+	/// An object named OpponentPrefab must exist when this starts.
+	/// </summary>
+	public virtual void Start(){
+		veicleVel = ((OpponentBehaviour)(GameObject.Find("OpponentPrefab").GetComponent("OpponentBehaviour")));
+	}
+	
+	public virtual void Update(){
+		// With ScaleFactor 100, a speed of 15 gives 0.15, then it is clamped to 0.09–0.25.
+		cacca = veicleVel.rigidbody.velocity.magnitude / ScaleFactor;
+		cacca = Mathf.Clamp(cacca, 0.09f, 0.25f);
+		transform.localScale = new Vector3(cacca, 0, cacca);
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class ShadowBehaviourOpp_old : MonoBehaviour
+{
+    public float distanceFromGround = 0.15f;
+    public float correctionDistance = 0.15f;
+    Transform thisTransform;
+    float thisDistance;
+    Vector3 relativeTarget;
+
+    public void Awake()
+    {
+        // Cached once so each frame reuses it.
+        thisTransform = transform;
+    }
+
+    public void Update()
+    {
+        int zero = 0;
+
+        // Local position, so the offsets are measured from the parent, not the world.
+        Vector3 correctedXLocalPosition = thisTransform.localPosition;
+        correctedXLocalPosition.x = zero;
+        thisTransform.localPosition = correctedXLocalPosition;
+
+        //Correct x = 0, Z position
+        float shadowZ = correctionDistance;
+        Vector3 correctedZlocalPosition = thisTransform.localPosition;
+        correctedZlocalPosition.z = shadowZ;
+        thisTransform.localPosition = correctedZlocalPosition;
+
+        //Correct Y position
+        float shadowY = -thisDistance + distanceFromGround;
+        Vector3 correctedYLocalPosition = thisTransform.localPosition;
+        correctedYLocalPosition.y = shadowY;
+        thisTransform.localPosition = correctedYLocalPosition;
+
+        //Keep constantly in floor level
+        thisTransform.localRotation = Quaternion.identity;
+    }
+}
