@@ -116,7 +116,7 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		waypointRadius = CalculateOfPosition.waypointRadius;
+		waypointRadius = CalculateOfPositionsWithColliders.waypointRadius;
 		
 		myNormal = thisTransform.up;
 		
@@ -143,7 +143,7 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 		// starts at 1, so on the first lap it equals the index.
 		distanceFromStart = targetwaypoint * lap;
 		
-		CalculateOfPosition.positionValues[indexNumber] = distanceFromStart;
+		CalculateOfPositionsWithColliders.positionValues[indexNumber] = distanceFromStart;
 			
 			switchWaypoints();
 		

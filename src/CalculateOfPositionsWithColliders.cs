@@ -23,6 +23,8 @@ public class CalculateOfPositionsWithColliders : MonoBehaviour {
 	private int prevWayP;
 	[System.NonSerialized]
 	public static bool wrongWay;
+	[System.NonSerialized]
+	public static float waypointRadius = 6;
 
 
 	public virtual void Awake() {
@@ -86,10 +88,12 @@ public class CalculateOfPositionsWithColliders : MonoBehaviour {
 
 	public virtual void CalculatePosition() {
 		tempDistanceFromStart = distanceFromStart;
-		// Sorts descending, so index 0 holds the leader and position is index plus one.
-		QuickSort(positionValues, 0, positionValues.Length - 1);
+		// Sorts a copy descending, so index 0 holds the leader and position is index plus one,
+		// while every car keeps writing its own slot of positionValues.
+		float[] sortedValues = (float[])positionValues.Clone();
+		QuickSort(sortedValues, 0, sortedValues.Length - 1);
 		for(i=0; i<lengthOfPositionArray; i++) {
-			if(positionValues[i] == tempDistanceFromStart) {
+			if(sortedValues[i] == tempDistanceFromStart) {
 				positioning = i+1;
 			}
 		}

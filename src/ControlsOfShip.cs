@@ -98,10 +98,10 @@ public class ControlsOfShip : MonoBehaviour {
 		TargetFPS = PlayerPrefs.GetInt("FPS");
 		if(GameStats.showFPS) {
 			onScreenFPS.SetActive(true);
-			((FPS_for_NGUI)gameObject.GetComponent(typeof(FPS_for_NGUI))).enabled = true;
+			((FPS)gameObject.GetComponent(typeof(FPS))).enabled = true;
 		} else {
 			onScreenFPS.SetActive(false);
-			((FPS_for_NGUI)gameObject.GetComponent(typeof(FPS_for_NGUI))).enabled = false;
+			((FPS)gameObject.GetComponent(typeof(FPS))).enabled = false;
 		}
 		SetFramerate(TargetFPS);
 		if(debug) {

@@ -12,7 +12,7 @@ public class DrawWaypointsMagenWhite : MonoBehaviour {
 	public virtual void OnDrawGizmos(){
 		Component[] components_array = gameObject.GetComponentsInChildren(typeof(Transform));
 		waypointArray = ((Transform[])(((UnityScript.Lang.Array)(System.Array)gameObject.GetComponentsInChildren(typeof(Transform)))).ToBuiltin(typeof(Transform)));
-		float sphereRadius = CalculateOfPosition.waypointRadius;
+		float sphereRadius = CalculateOfPositionsWithColliders.waypointRadius;
 		Gizmos.color = Color.magenta;
 		
 		foreach(Transform child_waypoint in components_array) 

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class ExaustFlareBehaviourOpp : MonoBehaviour {
 	public float ScaleFactor;
-	private OpponentBehaviour veicleVel;
+	private OpponentBehaviourWithColliderWaypoints veicleVel;
 	private float cacca;
 	
 	public ExaustFlareBehaviourOpp() {
@@ -14,7 +14,7 @@ public class ExaustFlareBehaviourOpp : MonoBehaviour {
 	/// An object named OpponentPrefab must exist when this starts.
 	/// </summary>
 	public virtual void Start(){
-		veicleVel = ((OpponentBehaviour)(GameObject.Find("OpponentPrefab").GetComponent("OpponentBehaviour")));
+		veicleVel = ((OpponentBehaviourWithColliderWaypoints)(GameObject.Find("OpponentPrefab").GetComponent("OpponentBehaviourWithColliderWaypoints")));
 	}
 	
 	public virtual void Update(){

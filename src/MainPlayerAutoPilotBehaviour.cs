@@ -36,7 +36,7 @@ public class MainPlayerAutoPilotBehaviour: MonoBehaviour {
 			}
 			public virtual void Start () {
 				waypoints= WaypointsController.waypoints;
-				waypointRadius= CalculateOfPosition.waypointRadius;
+				waypointRadius= CalculateOfPositionsWithColliders.waypointRadius;
 		
 				speed= ControlsOfShip.getSpeed;
 				// Kept so the boost can restore it.
