@@ -17,9 +17,27 @@ public static class RaceRun {
 			OpponentBehaviourWithColliderWaypoints.minSpeed, OpponentBehaviourWithColliderWaypoints.maxSpeed, OpponentBehaviourWithColliderWaypoints.maxBoost);
 		int second = -1;
 		float finishedAt = -1;
+		string position = "";
+		// In a time trial the player turns back through a gate once on lap 2, to see the warning.
+		bool turnBack = mode == 2, wrongWaySeen = false;
 		while(Time.time < 240 && (finishedAt < 0 || Time.time < finishedAt + 5)) {
-			if(!ControlsOfShip.raceEnded) race.Drive(); else race.Release();
+			if(turnBack && race.gui.lap == 2 && CalculateOfPositionsWithColliders.targetwaypoint == 11) {
+				turnBack = false;
+				Console.WriteLine("-- t={0:0.0} turning back to gate 9", Time.time);
+			}
+			bool back = !turnBack && mode == 2 && !wrongWaySeen && race.gui.lap == 2;
+			if(back && race.wrongWayLabel.activeSelf) {
+				wrongWaySeen = true;
+				Console.WriteLine("-- t={0:0.0} WRONG WAY shown after gate 9 backwards; turning again", Time.time);
+			}
+			if(ControlsOfShip.raceEnded) race.Release();
+			else if(back && !wrongWaySeen) race.Drive(9);
+			else race.Drive();
 			Host.Frame();
+			if(race.gui.guiActualPos.text != position) {
+				Console.WriteLine("-- t={0:0.0} position {1} -> {2}", Time.time, position, race.gui.guiActualPos.text);
+				position = race.gui.guiActualPos.text;
+			}
 			if(ControlsOfShip.raceEnded && finishedAt < 0) {
 				finishedAt = Time.time;
 				Console.WriteLine("-- finish at {0:0.0} s", Time.time);
@@ -29,6 +47,10 @@ public static class RaceRun {
 				Print(race);
 			}
 		}
+		Console.WriteLine("-- effects: energy field offset {0}, scenery offset {1}, scenery angles {2}, shadow at {3}, flare scale {4}, rival flare {5}, camera fov {6:0.0}, engine pitch {7:0.00}, FPS {8}",
+			race.energyField.renderer.material.mainTextureOffset, race.scenery.renderer.material.mainTextureOffset, race.scenery.localEulerAngles, race.shadow.localPosition,
+			race.flare.localScale, race.rivals[0].transform.Cast<Transform>().First(t => t.name == "Flare").localScale, Camera.main.fieldOfView, race.player.audio.pitch,
+			race.player.GetComponent<FPS>().enabled ? race.player.guiText.text : "off");
 		Console.WriteLine("-- finish screen");
 		GUIdataOnScreen g = race.gui;
 		foreach(UILabel l in new[] { g.guiTextLap, g.guiFastLap, g.finishGuiTextLap1, g.finishGuiTextLap2, g.finishGuiTextLap3, g.timeTrialGuiTextTotalTime, g.finishGuiPositioning, g.creditsEarned, g.totalCredits })
@@ -40,7 +62,7 @@ public static class RaceRun {
 
 	static void Print(RaceScene race) {
 		GUIdataOnScreen g = race.gui;
-		string rivals = race.opponents.activeSelf ? string.Join(" ", race.rivals.Select(r => string.Format("{0}:lap{1}/gate{2}", r.name, r.lap, r.targetwaypoint))) : "none";
+		string rivals = race.opponents.activeSelf ? string.Join(" ", race.rivals.Select(r => string.Format("{0}:lap{1}/gate{2}/v{3:0}", r.name, r.lap, r.targetwaypoint, r.rigidbody.velocity.magnitude))) : "none";
 		Console.WriteLine("t={0,3:0} {1,-5} {2} {3} pos {4} {5}| you lap{6}/gate{7} v{8:0} autopilot {9} | {10}",
 			Time.time, g.guiTextCountDown.text, g.guiTextLap.text, g.guiTextCrono.text, g.guiActualPos.text,
 			race.wrongWayLabel.activeSelf ? "WRONG WAY " : "", race.ranking.lap, CalculateOfPositionsWithColliders.targetwaypoint,

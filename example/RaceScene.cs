@@ -16,7 +16,7 @@ public class RaceScene {
 	public OpponentBehaviourWithColliderWaypoints[] rivals;
 	public GameObject[] ships;
 	public Transform[] touchButtons;
-	public Transform wall;
+	public Transform wall, model, flare, shadow, scenery;
 
 	// A point on the ring at angle a (radians), starting at the origin heading +z.
 	public static Vector3 OnRing(float a, float y) { return new Vector3(Radius - Radius * (float)Math.Cos(a), y, Radius * Mathf.Sin(a)); }
@@ -46,9 +46,11 @@ public class RaceScene {
 		GameObject waypoints = Scene.Make("Waypoints", typeof(WaypointsController));
 		waypoints.GetComponent<WaypointsController>().stepOfGates = 1;
 		for(int i = 0; i < Gates; i++) {
-			GameObject gate = Scene.Make("Gate" + i, OnRing((i + 0.5f) * 2 * Mathf.PI / Gates, 1), waypoints.transform, typeof(WaypointGateBehaviour));
+			float a = (i + 0.5f) * 2 * Mathf.PI / Gates;
+			GameObject gate = Scene.Make("Gate" + i, OnRing(a, 1), waypoints.transform, typeof(WaypointGateBehaviour));
 			gate.GetComponent<WaypointGateBehaviour>().index = i;
-			Scene.Box(gate, new Vector3(30, 10, 30), true);
+			// A slab across the track, thin along the way the cars go.
+			Scene.Box(gate, Mathf.Abs(Mathf.Sin(a)) > 0.7f ? new Vector3(20, 10, 30) : new Vector3(30, 10, 20), true);
 		}
 		Scene.Box(Scene.Make("StartGate", new Vector3(0, 1, 0), null, typeof(StartGateBehaviours)), new Vector3(40, 10, 2), true);
 		Scene.Box(Scene.Make("EndGate", OnRing(Mathf.PI, 1), null, typeof(EndGateBehaviours)), new Vector3(40, 10, 2), true);
@@ -101,9 +103,9 @@ public class RaceScene {
 		gui = player.AddComponent<GUIdataOnScreen>();
 		ranking = player.AddComponent<CalculateOfPositionsWithColliders>();
 		player.AddComponent<MainPlayerAutoPilotBehaviour>().enabled = false;
-		Make("Model", player.transform, typeof(ShipTilt));
-		Make("Flare", player.transform, typeof(ExaustFlareBehaviours));
-		Make("Shadow", player.transform, typeof(ShadowBehaviour));
+		model = Make("Model", player.transform, typeof(ShipTilt)).transform;
+		flare = Make("Flare", player.transform, typeof(ExaustFlareBehaviours)).transform;
+		shadow = Make("Shadow", player.transform, typeof(ShadowBehaviour)).transform;
 		energyField = Make("EnergyField", player.transform, typeof(Renderer), typeof(EnergyFieldEffect));
 		energyField.renderer.enabled = false;
 
@@ -140,10 +142,10 @@ public class RaceScene {
 		gui.EnergyMeter = Scene.Add<UISlider>("EnergyMeter", ui);
 		gui.guiBostReady = boostLabel;
 
-		// The rivals, on the grid beside and behind the player.
+		// The rivals, on the grid behind the player.
 		opponents = Scene.Make("Opponents");
 		rivals = new OpponentBehaviourWithColliderWaypoints[3];
-		Vector3[] grid = { new Vector3(-6, 1, -5), new Vector3(6, 1, -5), new Vector3(-12, 1, -5) };
+		Vector3[] grid = { new Vector3(-6, 1, -8), new Vector3(6, 1, -12), new Vector3(0, 1, -12) };
 		for(int i = 0; i < 3; i++) {
 			GameObject rival = Scene.Make(i == 0 ? "OpponentPrefab" : "Opponent" + (i + 1), grid[i], opponents.transform, typeof(Rigidbody), typeof(OpponentBehaviourWithColliderWaypoints));
 			rival.rigidbody.drag = 1;
@@ -159,7 +161,7 @@ public class RaceScene {
 		camera.tag = "MainCamera";
 		camera.GetComponent<FollowPlayer>().target = player.transform;
 		camera.GetComponent<FollowPlayer>().distance = 6;
-		GameObject scenery = Scene.Make("Scenery", new Vector3(Radius, 0, 0), null, typeof(Renderer), typeof(TextureScroll), typeof(SimpleRotate));
+		scenery = Scene.Make("Scenery", new Vector3(Radius, 0, 0), null, typeof(Renderer), typeof(TextureScroll), typeof(SimpleRotate)).transform;
 		scenery.GetComponent<TextureScroll>().AsseX = true;
 
 		activator.Ships = ships;
@@ -171,13 +173,15 @@ public class RaceScene {
 	}
 
 	// The player's hands on the editor keys: thrust, and steer toward the next gate.
-	public void Drive() {
-		Vector3 target = WaypointsController.waypoints[CalculateOfPositionsWithColliders.targetwaypoint].position;
+	public void Drive() { Drive(CalculateOfPositionsWithColliders.targetwaypoint); }
+	public void Drive(int gate) {
+		Vector3 target = WaypointsController.waypoints[gate].position;
 		Vector3 local = player.transform.InverseTransformPoint(target);
 		float angle = Mathf.Atan2(local.x, local.z) * Mathf.Rad2Deg;
 		Input.SetKey("up", true);
 		Input.SetKey("right", angle > 2);
 		Input.SetKey("left", angle < -2);
+		Input.SetKey("space", !ControlsOfShip.boostDeactivated);
 	}
 
 	public void Release() {

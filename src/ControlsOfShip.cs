@@ -184,6 +184,10 @@ public class ControlsOfShip : MonoBehaviour {
 			controls();
 			TouchControls();
 		}
+		// Each frame starts from normalSpeed, so the arrow adds 10 once and the boost sets maxSpeed.
+		if(!onBoost || !onBoostArrow) {
+			speed = normalSpeed;
+		}
 		if(onBoostArrow) {
 			speed += 10;
 		}
@@ -195,9 +199,6 @@ public class ControlsOfShip : MonoBehaviour {
 				Energy -= 0.07f * Time.deltaTime;
 				checkEnergy();
 			}
-		}
-		if(!onBoost || !onBoostArrow) {
-			speed = normalSpeed;
 		}
 		if(Camera.main.fieldOfView != viewZoom) {
 			FieldCamera(Camera.main.fieldOfView, viewZoom, 0f, zoomVel);
