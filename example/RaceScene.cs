@@ -2,6 +2,7 @@
 // ships of which ShipGameObjectActivator keeps the picked one, three rivals, the cameras and the
 // NGUI labels the scripts fill. Drive() is the player at the keys.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -38,6 +39,7 @@ public class RaceScene {
 	}
 
 	void Build() {
+		Probe.Clear();
 		ShipGameObjectActivator activator = Scene.Add<ShipGameObjectActivator>("ShipGameObjectActivator");
 		GameObject floor = Scene.Make("Floor", new Vector3(Radius, -0.5f, 0), null);
 		floor.layer = FloorLayer;
@@ -60,9 +62,9 @@ public class RaceScene {
 		GameObject arrow = Scene.Make("TurboArrow", OnRing(1.5f * Mathf.PI, 0.5f), null);
 		arrow.tag = "turboArrow";
 		Scene.Box(arrow, new Vector3(30, 2, 6), true);
-		// A wall box off the track; a test or a run may move it into a ship's way.
+		// A block off the track; a test or a run may move it into the way of a ship or rockets.
 		wall = Scene.Make("Wall", new Vector3(-100, 1, -100), null).transform;
-		Scene.Box(wall.gameObject, new Vector3(30, 4, 2), false);
+		Scene.Box(wall.gameObject, new Vector3(4, 4, 4), false);
 
 		// The GUI: NGUI labels, the energy bar and its tween, and the GUI camera that shakes.
 		Transform ui = Scene.Make("UI Root").transform;
@@ -79,10 +81,10 @@ public class RaceScene {
 		}).ToArray();
 		GameObject accelControls = Scene.Make("AccelControls", Vector3.zero, ui);
 		explosionFinish = Scene.Make("ExplosionFinish");
-		GameObject explosion = Scene.Make("ExplosionPrefab");
+		GameObject explosion = Scene.Make("Explosion", typeof(Probe));
 		Host.Prefab(explosion);
-		rocketPrefab = Scene.Make("Rocket", typeof(RocketBehaviour), typeof(Rigidbody));
-		Scene.Box(rocketPrefab, new Vector3(0.3f, 0.3f, 1), false);
+		rocketPrefab = Scene.Make("Rocket", typeof(RocketBehaviour), typeof(Rigidbody), typeof(Probe));
+		Scene.Box(rocketPrefab, new Vector3(0.3f, 0.3f, 0.4f), false);
 		rocketPrefab.GetComponent<RocketBehaviour>().ExplosionPrefab = explosion;
 		rocketPrefab.GetComponent<RocketBehaviour>().layerMask = 1 << FloorLayer;
 		Host.Prefab(rocketPrefab);
@@ -96,7 +98,7 @@ public class RaceScene {
 		Rigidbody body = player.AddComponent<Rigidbody>();
 		body.drag = 1;
 		body.freezeRotation = true;
-		Scene.Box(player, new Vector3(2, 1, 4), false);
+		Scene.Box(player, new Vector3(2, 1, 1.5f), false);
 		player.AddComponent<AudioSource>();
 		player.AddComponent<FPS>();
 		controls = player.AddComponent<ControlsOfShip>();
@@ -150,7 +152,7 @@ public class RaceScene {
 			GameObject rival = Scene.Make(i == 0 ? "OpponentPrefab" : "Opponent" + (i + 1), grid[i], opponents.transform, typeof(Rigidbody), typeof(OpponentBehaviourWithColliderWaypoints));
 			rival.rigidbody.drag = 1;
 			rival.rigidbody.freezeRotation = true;
-			Scene.Box(rival, new Vector3(2, 1, 4), false);
+			Scene.Box(rival, new Vector3(2, 1, 1.5f), false);
 			rivals[i] = rival.GetComponent<OpponentBehaviourWithColliderWaypoints>();
 			rivals[i].indexNumber = i + 1;
 			Make("Model", rival.transform, typeof(OpponentShipTilt));
@@ -163,6 +165,8 @@ public class RaceScene {
 		camera.GetComponent<FollowPlayer>().distance = 6;
 		scenery = Scene.Make("Scenery", new Vector3(Radius, 0, 0), null, typeof(Renderer), typeof(TextureScroll), typeof(SimpleRotate)).transform;
 		scenery.GetComponent<TextureScroll>().AsseX = true;
+		// A turret beside the start that fires on R, one rocket a frame.
+		Scene.Make("Turret", new Vector3(-40, 1, 0), null, typeof(WeaponsFire)).GetComponent<WeaponsFire>().RocketPrefab = rocketPrefab;
 
 		activator.Ships = ships;
 		activator.Opponents = opponents;
@@ -172,19 +176,54 @@ public class RaceScene {
 		return Scene.Make(name, parent.position, parent, components);
 	}
 
-	// The player's hands on the editor keys: thrust, and steer toward the next gate.
+	// How the player's hands reach the ship: "keys" in the editor, "touch" buttons or "tilt" on a
+	// phone. The menu's picks for the controls go into GameStats before the scene loads.
+	public static string hands = "keys";
+	readonly Dictionary<string, bool> pressed = new Dictionary<string, bool>();
+	public readonly Dictionary<string, int> presses = new Dictionary<string, int>();
+
+	public static void PickHands(string how) {
+		hands = how;
+		Application.platform = how == "keys" ? RuntimePlatform.WindowsEditor : RuntimePlatform.Android;
+		GameStats.touchInputControls = how != "tilt";
+		GameStats.accelerometerControls = how == "tilt";
+	}
+
+	// The player steers toward the next gate and boosts whenever boost is unlocked.
 	public void Drive() { Drive(CalculateOfPositionsWithColliders.targetwaypoint); }
 	public void Drive(int gate) {
-		Vector3 target = WaypointsController.waypoints[gate].position;
-		Vector3 local = player.transform.InverseTransformPoint(target);
+		Vector3 local = player.transform.InverseTransformPoint(WaypointsController.waypoints[gate].position);
 		float angle = Mathf.Atan2(local.x, local.z) * Mathf.Rad2Deg;
-		Input.SetKey("up", true);
-		Input.SetKey("right", angle > 2);
-		Input.SetKey("left", angle < -2);
-		Input.SetKey("space", !ControlsOfShip.boostDeactivated);
+		bool boost = !ControlsOfShip.boostDeactivated;
+		if(hands == "keys") {
+			Input.SetKey("up", true);
+			Input.SetKey("right", angle > 2);
+			Input.SetKey("left", angle < -2);
+			Input.SetKey("space", boost);
+		} else if(hands == "touch") {
+			Press("left", angle < -2 && angle >= -8);
+			Press("left brake", angle < -8);
+			Press("right", angle > 2 && angle <= 8);
+			Press("right brake", angle > 8);
+			Press("boost", boost);
+		} else {
+			Input.acceleration = new Vector3(Mathf.Clamp(angle / 20, -1, 1), 0, 0);
+		}
+	}
+
+	// An NGUI button sends OnPress(true) when touched and OnPress(false) when let go.
+	public void Press(string command, bool down) {
+		bool was;
+		pressed.TryGetValue(command, out was);
+		if(was == down) return;
+		pressed[command] = down;
+		if(down) presses[command] = (presses.ContainsKey(command) ? presses[command] : 0) + 1;
+		touchButtons.First(b => b.GetComponent<ButtonCommand>().command == command).gameObject.SendMessage("OnPress", down);
 	}
 
 	public void Release() {
 		foreach(string key in new[] { "up", "left", "right", "space", "r", "z" }) Input.SetKey(key, false);
+		foreach(string command in pressed.Keys.ToList()) Press(command, false);
+		Input.acceleration = Vector3.zero;
 	}
 }

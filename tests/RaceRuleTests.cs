@@ -2,34 +2,16 @@ using UnityEngine;
 using Xunit;
 
 public class RaceRuleTests {
-	public RaceRuleTests() { Host.Reset(); PlayerPrefs.DeleteAll(); }
-
-	static readonly Vector3 parking = new Vector3(-60, 1, 0);
-
-	// The player's ship passes through the start gate between two frames.
-	static void CrossStartGate(RaceScene race) {
-		race.player.transform.position = new Vector3(0, 1, 0);
-		Host.Run(0.05f);
-		race.player.transform.position = parking;
-		Host.Run(0.05f);
-	}
-
-	static RaceScene StartedRace(int track, int ship, int mode) {
-		RaceScene race = RaceScene.Load(track, ship, mode);
-		race.player.transform.position = parking;
-		Host.Run(6);
-		Assert.True(ControlsOfShip.gameStart);
-		return race;
-	}
+	public RaceRuleTests() { Host.Reset(); PlayerPrefs.DeleteAll(); RaceScene.PickHands("keys"); }
 
 	[Fact]
 	public void TheFourthCrossingFinishesWithTheFastestLapKept() {
-		RaceScene race = StartedRace(3, 0, 0);
-		CrossStartGate(race);
+		RaceScene race = Races.Started(3, 0, 0);
+		Races.CrossStartGate(race);
 		Assert.Equal("Lap 1/3", race.gui.guiTextLap.text);
 		foreach(float lapTime in new[] { 10f, 8f, 9f }) {
 			Host.Run(lapTime);
-			CrossStartGate(race);
+			Races.CrossStartGate(race);
 		}
 		Assert.True(ControlsOfShip.raceEnded);
 		Assert.True(ControlsOfShip.Autopilot);
@@ -63,30 +45,30 @@ public class RaceRuleTests {
 
 	[Fact]
 	public void BackThroughAGateShowsWrongWayAndNoLapCounts() {
-		RaceScene race = StartedRace(1, 0, 0);
-		CrossStartGate(race);
+		RaceScene race = Races.Started(1, 0, 0);
+		Races.CrossStartGate(race);
 		race.player.SendMessage("SwitchWaypoint", 3);
 		race.player.SendMessage("SwitchWaypoint", 4);
 		race.player.SendMessage("SwitchWaypoint", 3);
 		Host.Frame();
 		Assert.True(race.wrongWayLabel.activeSelf);
-		CrossStartGate(race);
+		Races.CrossStartGate(race);
 		Assert.Equal("Lap 1/3", race.gui.guiTextLap.text);
 		// Passing the same gate again is no longer the wrong way.
 		race.player.SendMessage("SwitchWaypoint", 3);
 		Host.Frame();
 		Assert.False(race.wrongWayLabel.activeSelf);
-		CrossStartGate(race);
+		Races.CrossStartGate(race);
 		Assert.Equal("Lap 2/3", race.gui.guiTextLap.text);
 	}
 
 	[Fact]
 	public void TimeTrialHidesRivalsAndSavesNoScoreNorUnlock() {
 		PlayerPrefs.SetInt("TotalScore", 700);
-		RaceScene race = StartedRace(2, 0, 2);
+		RaceScene race = Races.Started(2, 0, 2);
 		Assert.False(race.opponents.activeSelf);
 		for(int i = 0; i < 4; i++) {
-			CrossStartGate(race);
+			Races.CrossStartGate(race);
 			Host.Run(3);
 		}
 		Assert.True(ControlsOfShip.raceEnded);

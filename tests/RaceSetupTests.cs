@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class RaceSetupTests {
-	public RaceSetupTests() { Host.Reset(); PlayerPrefs.DeleteAll(); }
+	public RaceSetupTests() { Host.Reset(); PlayerPrefs.DeleteAll(); RaceScene.PickHands("keys"); }
 
 	[Fact]
 	public void PickedShipAloneIsActiveAndTheTablesSetTheSpeeds() {

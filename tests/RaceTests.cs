@@ -18,6 +18,7 @@ public class FullRace {
 	public FullRace() {
 		Host.Reset();
 		PlayerPrefs.DeleteAll();
+		RaceScene.PickHands("keys");
 		race = RaceScene.Load(4, 1, 0);
 		Vector3[] grid = race.rivals.Select(r => r.transform.position).ToArray();
 		while(!ControlsOfShip.raceEnded && Time.time < 120) {

@@ -1,0 +1,13 @@
+// The host's tally of a prefab's copies: each copy counts itself when it wakes, so a run can print
+// how many were made and how many are still there.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class Probe : MonoBehaviour {
+	static readonly List<GameObject> made = new List<GameObject>();
+	void Awake() { made.Add(gameObject); }
+	public static void Clear() { made.Clear(); }
+	public static int Made(string prefab) { return made.Count(g => g.name == prefab + "(Clone)"); }
+	public static List<GameObject> Alive(string prefab) { return made.Where(g => g && g.name == prefab + "(Clone)").ToList(); }
+}
