@@ -8,12 +8,17 @@ using UnityEngine;
 public static class Program {
 	public static void Main(string[] args) {
 		Host.Reset();
+		int racedTrack = 1;
 		for(int i = 0; i < args.Length; i++) {
 			string scene = args[i];
 			List<string> options = new List<string>();
 			while(i + 1 < args.Length && !IsScene(args[i + 1])) options.Add(args[++i]);
 			switch(scene) {
-				case "race": RaceRun.Run(options); break;
+				case "race":
+					RaceRun.Run(options);
+					racedTrack = GameStats.nextRaceTrack - (GameStats.RaceModeSelected == 0 ? 1 : 0);
+					break;
+				case "menu": MenuRun.Run(racedTrack); break;
 				default: Console.WriteLine("unknown scene: " + scene); return;
 			}
 		}

@@ -232,8 +232,8 @@ using UnityEngine;
 	 
 	 public void ConvertTimes()
 	 {
-		 // X is a field that is never reset, so this loop converts BOATdata only on its first
-		 // call. A later call starts with X already at 17 and writes nothing. Each second of track
+		 // X is a field that only DeleteAllData resets, so this loop converts BOATdata only on its
+		 // first call. A later call starts with X already at 17 and writes nothing. Each second of track
 		 // time fills three slots. For example, 83.47 seconds becomes 1, 23 and 4 at indices 3i,
 		 // 3i+1 and 3i+2.
 		 for(; X < BOATdata.Length; X++)
@@ -262,7 +262,7 @@ using UnityEngine;
 	 public void ConvertTotalTimes()
 	 {
 		 // This uses the same one-shot pattern as ConvertTimes. The counters w and y persist, so a
-		 // second call converts nothing and y would stay at 51.
+		 // second call converts nothing and y stays at 51 until DeleteAllData resets them.
 		 for(; w < totalTimesData.Length; w++)
 		 {
 			// Calculate min, sec from total time		 
@@ -402,10 +402,14 @@ using UnityEngine;
 	 public void DeleteAllData()
 	 {		 
 		// This wipes every PlayerPrefs key for the game, not only the keys read here. LoadData
-		// then refills the arrays with zeros. The converted best and total arrays are not rebuilt,
-		// because their loop counters are never reset.
+		// then refills the arrays with zeros, and the best and total times are converted again
+		// from the start, so the labels show the cleared times at the next DisplayGUI.
 		PlayerPrefs.DeleteAll();
 		LoadData();
+		CheckBetterTime();
+		X = z = w = y = 0;
+		ConvertTimes();
+		ConvertTotalTimes();
 		// The message is optional. If the linked object has no CheckData method, nothing is
 		// reported. SavedPrefencesLink must still be assigned, or the call fails on a null
 		// reference.

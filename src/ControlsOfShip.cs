@@ -216,6 +216,9 @@ public class ControlsOfShip : MonoBehaviour {
 				accelerometerControls = true;
 				break;
 		}
+		// Kept for the next race, whose Start reads the picks from GameStats.
+		GameStats.touchInputControls = digitalControls;
+		GameStats.accelerometerControls = accelerometerControls;
 	}
 
 	public virtual void FieldCamera(float from, float to, float vel, float vel2) {

@@ -39,6 +39,7 @@ namespace UnityEngine {
 			clock = fixedClock = 0; frameCount = 0; levelToLoad = null;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.levelLoadTime = 0;
 			Time.timeScale = 1;
+			Time.maximumDeltaTime = 0.3333333f;
 			Random.generator = new System.Random(1);
 			Input.Reset(); Physics.Reset(); GUI.Reset();
 			Application.platform = RuntimePlatform.WindowsEditor;
