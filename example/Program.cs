@@ -19,6 +19,8 @@ public static class Program {
 					racedTrack = GameStats.nextRaceTrack - (GameStats.RaceModeSelected == 0 ? 1 : 0);
 					break;
 				case "menu": MenuRun.Run(racedTrack); break;
+				case "gui": GuiRun.Run(); break;
+				case "gizmos": GuiRun.Gizmos(); break;
 				default: Console.WriteLine("unknown scene: " + scene); return;
 			}
 		}

@@ -44,10 +44,11 @@ namespace UnityEngine {
 		internal static void Reset() { matrix = Matrix4x4.identity; color = backgroundColor = Color.white; enabled = true; click = null; drawn.Clear(); skin = null; }
 		internal static void BeginFrame() { drawn.Clear(); matrix = Matrix4x4.identity; origin = Vector2.zero; enabled = true; }
 
-		static bool Draw(string kind, Rect r, string text) {
+		// Lists a control; one that takes clicks answers a click inside its rect, once.
+		static bool Draw(string kind, Rect r, string text, bool takesClicks = true) {
 			drawn.Add(string.Format("{0} \"{1}\" {2}{3}", kind, text, new Rect(r.x + origin.x, r.y + origin.y, r.width, r.height), enabled ? "" : " disabled"));
 			nextControlName = "";
-			if(click == null || !enabled) return false;
+			if(click == null || !enabled || !takesClicks) return false;
 			Vector3 p = matrix.InversePoint(new Vector3(click.Value.x, click.Value.y, 0));
 			if(!r.Contains(new Vector2(p.x - origin.x, p.y - origin.y))) return false;
 			click = null;
@@ -62,10 +63,10 @@ namespace UnityEngine {
 		public static bool Button(Rect position, string text, GUIStyle style) { return Draw("Button", position, text); }
 		public static bool Toggle(Rect position, bool value, string text) { return Draw("Toggle " + value, position, text) ? !value : value; }
 		public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return Toggle(position, value, text); }
-		public static void Label(Rect position, string text) { Draw("Label", position, text); }
-		public static void Label(Rect position, string text, GUIStyle style) { Draw("Label", position, text); }
-		public static void Box(Rect position, string text) { Draw("Box", position, text); }
-		public static void Box(Rect position, GUIContent content) { Draw("Box", position, content.text); }
+		public static void Label(Rect position, string text) { Draw("Label", position, text, false); }
+		public static void Label(Rect position, string text, GUIStyle style) { Draw("Label", position, text, false); }
+		public static void Box(Rect position, string text) { Draw("Box", position, text, false); }
+		public static void Box(Rect position, GUIContent content) { Draw("Box", position, content.text, false); }
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) {
 			Vector2? at = click;
 			if(Draw("Slider " + value.ToString("0.00"), position, "")) value = leftValue + Mathf.Clamp01(ClickX(position, at) / position.width) * (rightValue - leftValue);
@@ -81,10 +82,10 @@ namespace UnityEngine {
 			return selected;
 		}
 		public static void DrawTexture(Rect position, Texture image) {
-			Draw("Texture", position, (image == null ? "none" : image.name) + " alpha " + color.a.ToString("0.00"));
+			Draw("Texture", position, (image == null ? "none" : image.name ?? image.width + "x" + image.height) + " alpha " + color.a.ToString("0.00"), false);
 		}
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) {
-			Draw("Window " + id, clientRect, text);
+			Draw("Window " + id, clientRect, text, false);
 			Vector2 outer = origin;
 			origin = new Vector2(origin.x + clientRect.x, origin.y + clientRect.y);
 			try { func(id); } finally { origin = outer; }
@@ -94,7 +95,7 @@ namespace UnityEngine {
 		public static void DragWindow() {}
 		static readonly Stack<Vector2> scrolls = new Stack<Vector2>();
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) {
-			Draw("ScrollView", position, "");
+			Draw("ScrollView", position, "", false);
 			scrolls.Push(origin);
 			origin = new Vector2(origin.x + position.x - scrollPosition.x, origin.y + position.y - scrollPosition.y);
 			return scrollPosition;
