@@ -11,3 +11,12 @@ public class Probe : MonoBehaviour {
 	public static int Made(string prefab) { return made.Count(g => g.name == prefab + "(Clone)"); }
 	public static List<GameObject> Alive(string prefab) { return made.Where(g => g && g.name == prefab + "(Clone)").ToList(); }
 }
+
+// A receiver for the messages the small helpers send, noting each one with the time.
+public class Receiver : MonoBehaviour {
+	public readonly List<string> got = new List<string>();
+	void Note(string message) { got.Add(string.Format("{0} at {1:0.00}", message, Time.time)); }
+	void OnMouseDown() { Note("OnMouseDown"); }
+	void OnSight() { Note("OnSight"); }
+	void OutOfSight() { Note("OutOfSight"); }
+}

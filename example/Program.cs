@@ -21,6 +21,7 @@ public static class Program {
 				case "menu": MenuRun.Run(racedTrack); break;
 				case "gui": GuiRun.Run(); break;
 				case "gizmos": GuiRun.Gizmos(); break;
+				case "prototypes": PrototypesRun.Run(); break;
 				default: Console.WriteLine("unknown scene: " + scene); return;
 			}
 		}

@@ -134,6 +134,9 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 		targetwaypoint = 0;
 		
 		waypointDifferenzial = Random.Range(-2.5f, 2.5f);
+		
+		// FixedUpdate follows waypoints from the first step on.
+		getWaypoints();
 	
 	}//END START
 	

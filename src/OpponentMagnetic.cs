@@ -103,9 +103,9 @@ private Vector3 targetHeading;
 
 
 		
-		// The rotation is rebuilt from up to normal and assigned absolutely, which discards the
-		// current yaw. The SmoothDamp below then restores the heading.
-		Quaternion newRot = Quaternion.FromToRotation(transform.up, myNormal);
+		// The turn from up to normal is put on top of the current rotation, which keeps the
+		// current yaw. The SmoothDamp below then turns the heading toward the waypoint.
+		Quaternion newRot = Quaternion.FromToRotation(transform.up, myNormal) * transform.rotation;
 		transform.rotation =  newRot;
 		
 		// velocity persists across frames and is what makes the damping smooth. Resetting it would

@@ -147,7 +147,7 @@ namespace UnityEngine {
 			}).ToArray();
 		}
 
-		internal static void Reset() { touching.Clear(); }
+		internal static void Reset() { touching.Clear(); gravity = new Vector3(0, -9.81f, 0); }
 
 		internal static void Step(float dt) {
 			foreach(Rigidbody r in Host.Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
@@ -171,7 +171,10 @@ namespace UnityEngine {
 				} else {
 					string m = entered ? "OnCollisionEnter" : "OnCollisionStay";
 					Vector3 mid = (Max(amin, bmin) + Min(amax, bmax)) * 0.5f;
-					Vector3 n = ((amin + amax) - (bmin + bmax)).normalized;
+					// The normal is the axis of least overlap, pointing from b toward a.
+					Vector3 overlap = Min(amax, bmax) - Max(amin, bmin), n = Vector3.zero;
+					int axis = overlap.x < overlap.y && overlap.x < overlap.z ? 0 : overlap.y < overlap.z ? 1 : 2;
+					n[axis] = (amin + amax)[axis] >= (bmin + bmax)[axis] ? 1 : -1;
 					Host.Send(a.gameObject, m, new Collision { collider = b, contacts = new[] { new ContactPoint { point = mid, normal = n } } });
 					Host.Send(b.gameObject, m, new Collision { collider = a, contacts = new[] { new ContactPoint { point = mid, normal = -n } } });
 				}

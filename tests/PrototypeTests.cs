@@ -1,0 +1,142 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PrototypeTests {
+	public PrototypeTests() { Host.Reset(); }
+
+	static T Field<T>(object script, string name) { return (T)PrototypesRun.Field(script, name); }
+
+	[Fact]
+	public void HoverCarThrustsTurnsAlignsAndBoosts() {
+		GameObject car = PrototypesRun.HoverCar(typeof(Magnetic6));
+		Input.SetKey("up", true);
+		Input.SetKey("right", true);
+		Host.Run(2);
+		Assert.InRange(Mathf.DeltaAngle(0, car.transform.eulerAngles.y), 115, 125);
+		Assert.True(car.rigidbody.velocity.magnitude > 50);
+		Assert.True(Vector3.Angle(car.transform.up, Vector3.up) < 18);
+		float cruising = car.rigidbody.velocity.magnitude;
+		GUI.click = new Vector2(130, 130);
+		Host.Run(1);
+		Assert.True(car.GetComponent<Magnetic6>().onBoost);
+		Assert.True(car.rigidbody.velocity.magnitude > cruising + 30);
+		Host.Run(1.5f);
+		Assert.False(car.GetComponent<Magnetic6>().onBoost);
+	}
+
+	[Fact]
+	public void FixedHoverSnapsToItsHeightInOneStep() {
+		GameObject car = PrototypesRun.HoverCar(typeof(Magnetic6));
+		car.transform.rotation = Quaternion.identity;
+		Host.Frame();
+		Host.Frame();
+		float y = car.transform.position.y, distance = Field<float>(car.GetComponent<Magnetic6>(), "distance");
+		car.GetComponent<Magnetic6>().applyFixedHover();
+		Assert.Equal(y + 2 - distance, car.transform.position.y, 4);
+	}
+
+	[Fact]
+	public void BodiesPullEachOtherAndAContactSetsGravity() {
+		GameObject planet = null, moon = null, roller = null;
+		PrototypesRun.Load(RuntimePlatform.WindowsEditor, 1, () => {
+			planet = PrototypesRun.Body("Planet", new Vector3(0, 5, 0), typeof(Gravity));
+			planet.rigidbody.mass = 5;
+			moon = PrototypesRun.Body("Moon", new Vector3(10, 5, 0));
+			roller = PrototypesRun.Body("Roller", new Vector3(50, 0.45f, 0), typeof(NewScriptOrientationSurfce2));
+		});
+		Host.Run(1);
+		Assert.InRange(moon.rigidbody.velocity.x, -0.52f, -0.48f);
+		Assert.Equal(Vector3.zero, planet.rigidbody.velocity);
+		Assert.Equal(new Vector3(0, -5, 0), Physics.gravity);
+	}
+
+	[Fact]
+	public void WaypointOpponentsFollowTheirContainerAndLap() {
+		foreach(System.Type script in new[] { typeof(OpponentMagnetic), typeof(OpponentMagnetic3) }) {
+			GameObject car = PrototypesRun.OpponentCar(script, script == typeof(OpponentMagnetic) ? 0.1f : 2);
+			int last = 0, reached = 0;
+			for(int f = 0; f < 60 * 40 && reached < 4; f++) {
+				Host.Frame();
+				int target = Field<int>(car.GetComponent(script), "targetwaypoint");
+				if(target != last) { Assert.Equal((last + 1) % 4, target); reached++; last = target; }
+			}
+			Assert.Equal(4, reached);
+			Assert.Equal(0, last);
+			Assert.InRange(car.transform.position.y, 0.05f, 2.05f);
+		}
+	}
+
+	[Fact]
+	public void WithoutLoopAnOpponentStopsAtTheLastWaypoint() {
+		GameObject car = PrototypesRun.OpponentCar(typeof(OpponentMagnetic), 0.1f);
+		car.GetComponent<OpponentMagnetic>().loop = false;
+		Host.Run(15);
+		Assert.False(car.GetComponent<OpponentMagnetic>().enabled);
+		Assert.Equal(0, Field<int>(car.GetComponent<OpponentMagnetic>(), "targetwaypoint"));
+	}
+
+	[Fact]
+	public void EarlierControllersDriveHoverAndRank() {
+		GameObject car = PrototypesRun.OpponentCar(typeof(BackupOpponentMagnetic2), 1);
+		ControlsOfShip.gameStart = true;
+		Host.Run(6);
+		BackupOpponentMagnetic2 rival = car.GetComponent<BackupOpponentMagnetic2>();
+		Assert.Equal(Field<int>(rival, "lap") * rival.targetwaypoint, CalculateOfPositionsWithColliders.positionValues[0]);
+		Assert.Equal(2, Field<int>(rival, "lap"));
+		Assert.InRange(car.transform.position.y, 0.95f, 1.05f);
+
+		BackupMagnetic8 ship = PrototypesRun.LoadBackupMagnetic8();
+		Host.Run(6);
+		Assert.True(BackupMagnetic8.gameStart);
+		Input.SetKey("up", true);
+		Host.Run(1);
+		Assert.True(ship.rigidbody.velocity.z > 5);
+		Assert.InRange(ship.transform.position.y, 0.95f, 1.05f);
+		Assert.Equal("01", ship.guiActualPos.text);
+	}
+
+	[Fact]
+	public void BackupMagnetic8EndsTheRaceOnItsThirdLap() {
+		BackupMagnetic8 ship = PrototypesRun.LoadBackupMagnetic8();
+		Host.Run(6);
+		for(int crossing = 1; crossing <= 4; crossing++) {
+			ship.SendMessage("StartCrono");
+			Host.Run(2);
+			Assert.Equal(crossing == 4, Field<bool>(ship, "raceEnded"));
+		}
+		Assert.Equal("Lap 3/3", ship.guiTextLap.text);
+		Assert.False(BackupMagnetic8.gameStart);
+	}
+
+	[Fact]
+	public void SmallHelpersPassTouchesSightAndStops() {
+		Receiver target = null;
+		PrototypesRun.Load(RuntimePlatform.Android, 1, () => {
+			Scene.Make("TouchCamera", new Vector3(0, 1, -10), null, typeof(Camera), typeof(OnTouchDown));
+			target = Scene.Make("Target", new Vector3(0, 1, 0), null, typeof(Receiver)).GetComponent<Receiver>();
+			Scene.Box(target.gameObject, new Vector3(2, 2, 2), false);
+		});
+		Input.touches = new[] { new Touch { position = new Vector2(400, 300), phase = TouchPhase.Began } };
+		Host.Frame();
+		Assert.Single(target.got);
+		Assert.StartsWith("OnMouseDown", target.got[0]);
+
+		GameObject walker = null, stopper = null;
+		PrototypesRun.Load(RuntimePlatform.WindowsEditor, 1, () => {
+			Scene.Box(Scene.Make("SightZone", new Vector3(0, 1, 10), null, typeof(OnSightTrigger)), new Vector3(4, 4, 4), true);
+			walker = PrototypesRun.Body("Walker", new Vector3(0, 1, 0), typeof(Receiver));
+			stopper = PrototypesRun.Body("Stopper", new Vector3(20, 1, 0), typeof(collisionBehaviour));
+			Scene.Box(Scene.Make("StopZone", new Vector3(20, 1, 10), null), new Vector3(4, 4, 4), true);
+			Scene.Make("Keeper", typeof(TempValues));
+		});
+		walker.rigidbody.velocity = stopper.rigidbody.velocity = new Vector3(0, 0, 10);
+		Host.Run(2);
+		Assert.Equal(new[] { "OnSight", "OutOfSight" }, walker.GetComponent<Receiver>().got.Select(g => g.Split(' ')[0]));
+		Assert.Equal(Vector3.zero, stopper.rigidbody.velocity);
+		Assert.InRange(stopper.transform.position.z, 7, 8);
+		PrototypesRun.Load(RuntimePlatform.WindowsEditor, 1, () => {});
+		Assert.True(GameObject.Find("Keeper"));
+		Assert.False(GameObject.Find("Walker"));
+	}
+}
