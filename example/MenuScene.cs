@@ -24,7 +24,7 @@ public class MenuScene {
 		return menu;
 	}
 
-	void Build() {
+	public void Build() {
 		shop = Scene.Add<SaveMenuPreferences>("SavedPreferences");
 		// The first ship is free, as its Inspector price says.
 		shop.ship1Price = 0;

@@ -135,7 +135,9 @@ public class PrototypeTests {
 		Assert.Equal(new[] { "OnSight", "OutOfSight" }, walker.GetComponent<Receiver>().got.Select(g => g.Split(' ')[0]));
 		Assert.Equal(Vector3.zero, stopper.rigidbody.velocity);
 		Assert.InRange(stopper.transform.position.z, 7, 8);
-		PrototypesRun.Load(RuntimePlatform.WindowsEditor, 1, () => {});
+		Application.LoadLevel("StartMenu");
+		Host.Frame();
+		Assert.True(GameObject.Find("SavedPreferences"));
 		Assert.True(GameObject.Find("Keeper"));
 		Assert.False(GameObject.Find("Walker"));
 	}
