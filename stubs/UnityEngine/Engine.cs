@@ -20,7 +20,6 @@ namespace UnityEngine {
 	public struct Touch {
 		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public enum KeyCode { None, Space, UpArrow, DownArrow, LeftArrow, RightArrow, R, Z }
@@ -102,9 +101,8 @@ namespace UnityEngine {
 	public static class Debug {
 		// What the scripts logged, in order; the host prints what it needs.
 		public static readonly List<string> logs = new List<string>();
-		public static int errors;
 		public static void Log(object message) { logs.Add(message == null ? "Null" : message.ToString()); }
-		public static void LogError(object message) { errors++; logs.Add("Error: " + message); Console.Error.WriteLine("Error: " + message); }
+		public static void LogError(object message) { logs.Add("Error: " + message); Console.Error.WriteLine("Error: " + message); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) {}
 	}
 
@@ -125,11 +123,9 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public float pitch = 1;
 		public float volume = 1;
-		public AudioClip clip;
 		public int plays;
-		public AudioClip lastOneShot;
 		public void Play() { plays++; }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { plays++; lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { plays++; }
 	}
 
 	public class Animation : Behaviour {

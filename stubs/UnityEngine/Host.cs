@@ -14,7 +14,6 @@ namespace UnityEngine {
 		public const float fixedDeltaTime = 0.02f;
 		// Scene builders by name, for Application.LoadLevel.
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static int frameCount;
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
@@ -36,7 +35,7 @@ namespace UnityEngine {
 		// Forgets every object, the clock and the input: a fresh process, but for PlayerPrefs.
 		public static void Reset() {
 			objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyAt.Clear();
-			clock = fixedClock = 0; frameCount = 0; levelToLoad = null;
+			clock = fixedClock = 0; levelToLoad = null;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.levelLoadTime = 0;
 			Time.timeScale = 1;
 			Time.maximumDeltaTime = 0.3333333f;
@@ -96,7 +95,6 @@ namespace UnityEngine {
 		public static void Frame(float dt = 1 / 60f) {
 			foreach(GameObject g in objects.ToList()) Wake(g, false);
 			StartPending();
-			frameCount++;
 			Time.realtimeSinceStartup += dt;
 			float delta = Math.Min(dt, Time.maximumDeltaTime) * Time.timeScale;
 			while(fixedClock + fixedDeltaTime <= clock + delta + 1e-5f) {

@@ -6,13 +6,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration }
 
 	public class Rigidbody : Component {
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public float drag;
-		public float angularDrag = 0.05f;
 		public float mass = 1;
 		public bool freezeRotation;
 		Vector3 acceleration, torque;
@@ -20,9 +19,7 @@ namespace UnityEngine {
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode) {
-			if(mode == ForceMode.Force) acceleration += force / mass;
-			else if(mode == ForceMode.Acceleration) acceleration += force;
-			else velocity += mode == ForceMode.Impulse ? force / mass : force;
+			acceleration += mode == ForceMode.Force ? force / mass : force;
 		}
 		public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force, ForceMode.Force); }
 		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.rotation * force, mode); }
@@ -35,7 +32,7 @@ namespace UnityEngine {
 			transform.position += velocity * dt;
 			if(freezeRotation) angularVelocity = Vector3.zero;
 			else {
-				angularVelocity = (angularVelocity + torque * dt) * Mathf.Clamp01(1 - angularDrag * dt);
+				angularVelocity += torque * dt;
 				float angle = angularVelocity.magnitude * dt * Mathf.Rad2Deg;
 				if(angle > 0) {
 					Vector3 axis = angularVelocity.normalized;
