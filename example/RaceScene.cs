@@ -196,7 +196,8 @@ public class RaceScene {
 		float angle = Mathf.Atan2(local.x, local.z) * Mathf.Rad2Deg;
 		bool boost = !ControlsOfShip.boostDeactivated;
 		if(hands == "keys") {
-			Input.SetKey("up", true);
+			// Off the throttle in a tight turn, so the ship does not circle round the gate.
+			Input.SetKey("up", Mathf.Abs(angle) < 45);
 			Input.SetKey("right", angle > 2);
 			Input.SetKey("left", angle < -2);
 			Input.SetKey("space", boost);
