@@ -125,12 +125,9 @@ namespace UnityEngine {
 			}
 		}
 
-		// Runs frames for the given seconds of real time, calling each after every frame.
-		public static void Run(float seconds, Action each = null, float dt = 1 / 60f) {
-			for(float t = 0; t < seconds - 1e-4f; t += dt) {
-				Frame(dt);
-				if(each != null) each();
-			}
+		// Runs frames of 1/60 s for the given seconds of real time.
+		public static void Run(float seconds) {
+			for(float t = 0; t < seconds - 1e-4f; t += 1 / 60f) Frame();
 		}
 
 		// What the editor does on a repaint: OnDrawGizmos on every active script.
