@@ -81,7 +81,8 @@ public class magnetic7 : MonoBehaviour {
 		}
 		
 		turnAngle = (turnAngle+turn)%360;
-		Quaternion turnQuat = Quaternion.FromToRotation(Vector3.up, myNormal);
+		// The yaw is applied after the surface tilt, so the car turns around the surface normal.
+		Quaternion turnQuat = Quaternion.FromToRotation(Vector3.up, myNormal) * Quaternion.Euler(0, turnAngle, 0);
 		transform.rotation = turnQuat;
 		
 		if(Input.GetKey("escape")) {

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's widgets, which the game's scenes use for their labels, bars and tweens:
-// UILabel holds its text, UISlider its value, UITweener its play direction.
+// UILabel holds its text, UISlider its value kept within 0 to 1, UITweener its play direction.
 using UnityEngine;
 
 public class UILabel : MonoBehaviour {
@@ -7,7 +7,8 @@ public class UILabel : MonoBehaviour {
 }
 
 public class UISlider : MonoBehaviour {
-	public float sliderValue;
+	float value;
+	public float sliderValue { get { return value; } set { this.value = Mathf.Clamp01(value); } }
 }
 
 public class UITweener : MonoBehaviour {

@@ -23,6 +23,19 @@ public class PrototypeTests {
 		Assert.True(car.rigidbody.velocity.magnitude > cruising + 30);
 		Host.Run(1.5f);
 		Assert.False(car.GetComponent<Magnetic6>().onBoost);
+
+		car = PrototypesRun.HoverCar(typeof(magnetic7));
+		Input.SetKey("up", true);
+		Input.SetKey("right", true);
+		Host.Run(2);
+		Assert.InRange(Mathf.DeltaAngle(0, car.transform.eulerAngles.y), 115, 125);
+
+		GameObject walker = null;
+		PrototypesRun.Load(RuntimePlatform.WindowsEditor, 1, () => walker = PrototypesRun.Body("Walker", new Vector3(0, 1, 0), typeof(NewScriptOrientationSurface)));
+		Input.SetKey("up", true);
+		Host.Run(2);
+		Assert.InRange(walker.transform.position.y, 0.45f, 0.55f);
+		Assert.True(walker.transform.position.z > 10);
 	}
 
 	[Fact]
@@ -94,6 +107,13 @@ public class PrototypeTests {
 		Assert.True(ship.rigidbody.velocity.z > 5);
 		Assert.InRange(ship.transform.position.y, 0.95f, 1.05f);
 		Assert.Equal("01", ship.guiActualPos.text);
+
+		ship = PrototypesRun.LoadBackupMagnetic8();
+		Host.Run(6);
+		for(int hit = 0; hit < 10; hit++) PrototypesRun.HitWall(ship);
+		Assert.Equal(0, ship.EnergyMeter.sliderValue);
+		Assert.False(ship.onControls);
+		Assert.True(Field<bool>(ship, "raceEnded"));
 	}
 
 	[Fact]

@@ -63,6 +63,20 @@ public class RaceRuleTests {
 	}
 
 	[Fact]
+	public void FirstPlaceEarnsAThousandCreditsAndSavesThem() {
+		RaceScene race = RaceScene.Load(1, 0, 0);
+		Host.Frame();
+		foreach(OpponentBehaviourWithColliderWaypoints rival in race.rivals) rival.speed = 5;
+		while(!ControlsOfShip.raceEnded && Time.time < 120) {
+			race.Drive();
+			Host.Frame();
+		}
+		Assert.Equal("You arrived 1st!! Congratulation!", race.gui.finishGuiPositioning.text);
+		Assert.Equal("Credits earned: 1000", race.gui.creditsEarned.text);
+		Assert.Equal(1000, PlayerPrefs.GetInt("TotalScore"));
+	}
+
+	[Fact]
 	public void TimeTrialHidesRivalsAndSavesNoScoreNorUnlock() {
 		PlayerPrefs.SetInt("TotalScore", 700);
 		RaceScene race = Races.Started(2, 0, 2);

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's physics: Rigidbody integrates its forces, BoxCollider is an
 // axis-aligned box in world space, Raycast and OverlapSphere test those boxes, and overlapping
-// boxes send trigger and collision messages. No gravity pull and no collision response.
+// boxes send trigger and collision messages. No gravity pull; the one collision response is that a
+// body coming down onto a box without a Rigidbody from above rests on its top.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -172,6 +173,12 @@ namespace UnityEngine {
 					Vector3 overlap = Min(amax, bmax) - Max(amin, bmin), n = Vector3.zero;
 					int axis = overlap.x < overlap.y && overlap.x < overlap.z ? 0 : overlap.y < overlap.z ? 1 : 2;
 					n[axis] = (amin + amax)[axis] >= (bmin + bmax)[axis] ? 1 : -1;
+					// A body over a box is lifted onto its top and its downward velocity dropped.
+					Rigidbody lying = axis != 1 || ra == rb ? null : n.y > 0 && rb == null ? ra : n.y < 0 && ra == null ? rb : null;
+					if(lying != null) {
+						lying.position += Vector3.up * overlap.y;
+						lying.velocity.y = Math.Max(0, lying.velocity.y);
+					}
 					Host.Send(a.gameObject, m, new Collision { collider = b, contacts = new[] { new ContactPoint { point = mid, normal = n } } });
 					Host.Send(b.gameObject, m, new Collision { collider = a, contacts = new[] { new ContactPoint { point = mid, normal = -n } } });
 				}
