@@ -64,10 +64,8 @@ namespace UnityEngine {
 	public static class Application {
 		public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
 		public static int targetFrameRate = -1;
-		public static bool quitRequested;
-		public static string openedURL;
-		public static void Quit() { quitRequested = true; }
-		public static void OpenURL(string url) { openedURL = url; }
+		public static void Quit() {}
+		public static void OpenURL(string url) {}
 		public static void LoadLevel(string name) { Host.LoadLevel(name); }
 	}
 

@@ -9,7 +9,6 @@ using System.Linq;
 namespace UnityEngine {
 	public class GUIStyle {
 		public string name = "";
-		public GUIStyle() {}
 		public GUIStyle(string name) { this.name = name; }
 	}
 

@@ -169,7 +169,6 @@ namespace UnityEngine {
 			float wa = (float)Math.Sin((1 - t) * th) / sn, wb = s * (float)Math.Sin(t * th) / sn;
 			return Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
 		}
-		public override string ToString() { return eulerAngles.ToString(); }
 	}
 
 	public struct Matrix4x4 {
@@ -196,7 +195,6 @@ namespace UnityEngine {
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int f) { return Math.Abs(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Sign(float f) { return f >= 0 ? 1 : -1; }

@@ -72,7 +72,6 @@ namespace UnityEngine {
 	public class Collision {
 		public ContactPoint[] contacts;
 		public Collider collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public struct Ray {
@@ -90,7 +89,6 @@ namespace UnityEngine {
 
 	public struct LayerMask {
 		public int value;
-		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 	}
 
@@ -104,7 +102,6 @@ namespace UnityEngine {
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) {
 			hitInfo = new RaycastHit();
 			bool found = false;
