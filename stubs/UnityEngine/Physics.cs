@@ -171,7 +171,7 @@ namespace UnityEngine {
 					int axis = overlap.x < overlap.y && overlap.x < overlap.z ? 0 : overlap.y < overlap.z ? 1 : 2;
 					n[axis] = (amin + amax)[axis] >= (bmin + bmax)[axis] ? 1 : -1;
 					// A body over a box is lifted onto its top and its downward velocity dropped.
-					Rigidbody lying = axis != 1 || ra == rb ? null : n.y > 0 && rb == null ? ra : n.y < 0 && ra == null ? rb : null;
+					Rigidbody lying = axis != 1 ? null : n.y > 0 && rb == null ? ra : n.y < 0 && ra == null ? rb : null;
 					if(lying != null) {
 						lying.position += Vector3.up * overlap.y;
 						lying.velocity.y = Math.Max(0, lying.velocity.y);
