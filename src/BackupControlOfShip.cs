@@ -69,6 +69,8 @@ public class BackupControlOfShip : MonoBehaviour
     bool rightAccel;
     public float boostTime = 2;
     public bool onBoost = false;
+    bool boostReady = true;
+    bool manualBoostReady = true;
     public bool boostDeactivated = false;
 	
 	[System.NonSerialized]
@@ -122,10 +124,6 @@ public class BackupControlOfShip : MonoBehaviour
         TargetFPS = PlayerPrefs.GetInt("FPS");
         SetFramerate(TargetFPS);
 
-        if (debug)
-            gameStart = true;
-
-
         onControls = true;
 
         thisTransform = transform;
@@ -142,6 +140,10 @@ public class BackupControlOfShip : MonoBehaviour
         raceEnded = false;
         onControls = false;
         Autopilot = false;
+
+        // debug starts the race at once, so it comes after the resets above.
+        if (debug)
+            gameStart = onControls = true;
 
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
@@ -230,7 +232,9 @@ public class BackupControlOfShip : MonoBehaviour
             if (!energyIsInfinite)
                 Energy = Energy - 0.08f * Time.deltaTime;
             checkEnergy();
-            StartCoroutine(manualBoost());
+            // One coroutine of each boost at a time, so none ends a later boost early.
+            if (manualBoostReady)
+                StartCoroutine(manualBoost());
             FieldCamera(Camera.main.fieldOfView, 78, 0, 2);
         }
 
@@ -238,7 +242,8 @@ public class BackupControlOfShip : MonoBehaviour
 
         if (onBoost)
         {
-            StartCoroutine(boost());
+            if (boostReady)
+                StartCoroutine(boost());
             if (!Autopilot)
                 FieldCamera(Camera.main.fieldOfView, 78, 0, 2);
         }
@@ -271,10 +276,12 @@ public class BackupControlOfShip : MonoBehaviour
 
     public IEnumerator boost()
     {
+        boostReady = false;
         speed = maxSpeed;
         yield return new WaitForSeconds(boostTime);
         speed = normalSpeed;
         onBoost = false;
+        boostReady = true;
         FieldCamera(Camera.main.fieldOfView, 60, 0, 7);
 
     }
@@ -382,16 +389,18 @@ public class BackupControlOfShip : MonoBehaviour
         {
             boostDeactivated = true;
             boostIsManual = false;
-            barColor.Toggle();
+            barColor.Play(false);
         }
     }
 
     public IEnumerator manualBoost()
     {
+        manualBoostReady = false;
         speed = maxSpeed;
         yield return new WaitForSeconds(boostTime);
         speed = normalSpeed;
         boostIsManual = false;
+        manualBoostReady = true;
         FieldCamera(Camera.main.fieldOfView, 60, 0, 7);
     }
 
@@ -588,6 +597,15 @@ public class BackupControlOfShip : MonoBehaviour
                 }
 
 
+            }
+
+            // A finger that slides off its zone ends outside it, so once no finger is left
+            // nothing stays pressed.
+            if (Input.touches.Length == 0)
+            {
+                if (digitalControls && (leftPressed || rightPressed))
+                    turn = 0;
+                leftPressed = rightPressed = brakePressed = false;
             }
 
         }

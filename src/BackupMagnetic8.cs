@@ -64,6 +64,8 @@ public class BackupMagnetic8 : MonoBehaviour {
 	private float downForce=30;
 	public float boostTime = 2;
 	public bool onBoost;
+	private bool boostReady = true;
+	private bool manualBoostReady = true;
 	public bool boostDeactivated;
 	public bool onControls;
 	public LayerMask layerMask;
@@ -208,12 +210,15 @@ public class BackupMagnetic8 : MonoBehaviour {
 			if (!energyIsInfinite)
 				EnergyMeter.sliderValue -= 0.06f * Time.deltaTime;
 			checkEnergy();
-			StartCoroutine(manualBoost());
+			// One coroutine of each boost at a time, so none ends a later boost early.
+			if (manualBoostReady)
+				StartCoroutine(manualBoost());
 			//experimental boost camera behaviour
 			FieldCamera(Camera.main.fieldOfView, 78, 0, 2);
 		}
 		if (onBoost) {
-			StartCoroutine(boost());
+			if (boostReady)
+				StartCoroutine(boost());
 			//experimental boost camera behaviour
 			FieldCamera(Camera.main.fieldOfView, 78, 0, 2);
 		}
@@ -276,11 +281,13 @@ public class BackupMagnetic8 : MonoBehaviour {
 	}
 	
 	public IEnumerator boost() {
+		boostReady = false;
 		//assegna la velocita massima
 		speed = maxSpeed;
 		yield return new WaitForSeconds(boostTime);
 		onBoost = false;
 		speed = normalSpeed;
+		boostReady = true;
 		//experimental behaviour
 		FieldCamera(Camera.main.fieldOfView, 60, 0, 7);
 	}
@@ -389,11 +396,13 @@ public class BackupMagnetic8 : MonoBehaviour {
 	}
 	
 	public IEnumerator manualBoost() {
+		manualBoostReady = false;
 		//assegna la velocita massima
 		speed = maxSpeed;
 		yield return new WaitForSeconds(boostTime);
 		boostIsManual = false;
 		speed = normalSpeed;
+		manualBoostReady = true;
 		//experimental behaviour
 		FieldCamera(Camera.main.fieldOfView, 60, 0, 7);
 	}
@@ -518,7 +527,8 @@ public class BackupMagnetic8 : MonoBehaviour {
 			fastLapMin = (int)(fastestLap / 60f);
 			fastLapSec = ((int)fastestLap % 60);
 			fastLapFraction = (int)(fastestLap * 10 % 10);
-			startBestLap = 1;
+			// Held at 2, so the first-lap branch above runs only once and later laps are compared.
+			startBestLap = 2;
 		}
 		guiFastLap.text = "BEST LAP :" + " ";
 		guiFastLap.text += string.Format("{0:00}'{1:00}''{2:00}", fastLapMin, fastLapSec, fastLapFraction);
@@ -644,6 +654,13 @@ public class BackupMagnetic8 : MonoBehaviour {
 						brakePressed = false;
 					}
 				}
+			}
+			// A finger that slides off its zone ends outside it, so once no finger is left
+			// nothing stays pressed.
+			if (length == 0) {
+				if (digitalControls == true && (leftPressed || rightPressed))
+					turn = 0;
+				leftPressed = rightPressed = brakePressed = false;
 			}
 		}
 		

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Linq;
 
 [System.Serializable]
 public class BackupOpponentMagnetic2 : MonoBehaviour {
@@ -69,9 +70,11 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 	Vector3 myNormal;
 	float turnAngle;
 	
-	public static float distance;
+	// Each opponent's own ground distance, which its shadow reads too.
+	public float distance;
 	RaycastHit hit;
 	private float speed;
+	private bool boostReady = true;
 	
 	Vector3 surfaceNormal;
 	Vector3 myForward;
@@ -142,9 +145,9 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 	
 	void FixedUpdate () {
 		
-		// Progress is the waypoint index times the lap, so waypoint 5 on lap 2 gives 10; lap
-		// starts at 1, so on the first lap it equals the index.
-		distanceFromStart = targetwaypoint * lap;
+		// Progress is the waypoint index plus one full lap of waypoints per lap, as for the player,
+		// so waypoint 0 on lap 2 is ahead of waypoint 3 on lap 1.
+		distanceFromStart = targetwaypoint + waypoints.Length * lap;
 		
 		CalculateOfPositionsWithColliders.positionValues[indexNumber] = distanceFromStart;
 			
@@ -176,7 +179,8 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 		
 			hover(castedPoint, distanceToGround);
 		
-			if (onBoost) StartCoroutine(boost());
+			// boostReady lets one boost coroutine run at a time, so none ends a later boost early.
+			if (onBoost && boostReady) StartCoroutine(boost());
 		
 	}//END UPDATE
 	
@@ -228,6 +232,7 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 	//BOOST WAIT START
 	public IEnumerator boost() {
 			
+			boostReady = false;
 			speed = maxBoost;
 			
 			yield return new WaitForSeconds(boostTime);
@@ -235,6 +240,7 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 			onBoost = false;
 			
 			speed = normalSpeed;
+			boostReady = true;
 
 	}//END BOOST NUM ENUMERATOR	
 	//BOOST WAIT END
@@ -244,7 +250,6 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 	public void switchWaypoints() {
 		
 		// waypoints must be filled by getWaypoints before the first FixedUpdate.
-		// GetComponentsInChildren also returns the container's own transform, so it is element 0.
 		distFromNextWaypoint = Vector3.Distance(thisTransform.position, waypoints[targetwaypoint].position);
 		
 		if (distFromNextWaypoint <= waypointRadius){
@@ -286,7 +291,8 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 	}//end raycast hover
 	
 	public void getWaypoints() { 
-		waypoints = waypointContainer.GetComponentsInChildren<Transform>();
+		// The container's own transform comes first; only what it holds are waypoints.
+		waypoints = waypointContainer.GetComponentsInChildren<Transform>().Skip(1).ToArray();
 	}//END GET WAYPOINTS
 	
 	

@@ -104,9 +104,6 @@ public class ControlsOfShip : MonoBehaviour {
 			((FPS)gameObject.GetComponent(typeof(FPS))).enabled = false;
 		}
 		SetFramerate(TargetFPS);
-		if(debug) {
-			gameStart = true;
-		}
 		onControls = true;
 		thisTransform = transform;
 		thisRigidbody = rigidbody;
@@ -117,6 +114,11 @@ public class ControlsOfShip : MonoBehaviour {
 		raceEnded = false;
 		onControls = false;
 		Autopilot = false;
+		// debug starts the race at once, so it comes after the resets above.
+		if(debug) {
+			gameStart = true;
+			onControls = true;
+		}
 		boostDeactivated = true;
 		firstLap = true;
 		// -1 is SleepTimeout.NeverSleep, keeping the screen on during a race.
@@ -324,7 +326,7 @@ public class ControlsOfShip : MonoBehaviour {
 		// 0.2 is the same threshold used to unlock boost on the energy floor.
 		if(Energy < 0.2f && gameStart && !raceEnded) {
 			boostDeactivated = true;
-			barColor.Toggle();
+			barColor.Play(false);
 		}
 	}
 

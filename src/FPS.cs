@@ -24,9 +24,11 @@ public class FPS : MonoBehaviour {
 	public virtual void Update(){
 		timeleft = timeleft - Time.deltaTime;
 		// timeScale divided by the scaled delta cancels slow motion, so each sample is real frames
-		// per second.
-		accum = accum + (Time.timeScale / Time.deltaTime);
-		frames++;
+		// per second. A paused frame (time scale 0) has no delta and gives no sample.
+		if(Time.deltaTime > 0) {
+			accum = accum + (Time.timeScale / Time.deltaTime);
+			frames++;
+		}
 		// Shows the mean of the samples once per interval: 30 frames at 60 fps over 0.5 s read
 		// 60.00.
 		if(timeleft <= 0.0) {

@@ -48,7 +48,7 @@ public class FollowPlayer : MonoBehaviour {
 
 	public virtual void resetCamAngle() {
 		targetAngle = target.transform.eulerAngles.y;
-		var angle = Mathf.SmoothDamp(thisTransform.eulerAngles.y, targetAngle, ref yVelocity, smooth);
+		var angle = Mathf.SmoothDampAngle(thisTransform.eulerAngles.y, targetAngle, ref yVelocity, smooth);
 		var eulerAngles = thisTransform.eulerAngles;
 		float angle2;
 		eulerAngles.y = angle2 = angle;

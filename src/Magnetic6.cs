@@ -33,6 +33,8 @@ using System.Collections;
 		private float distance;
 		RaycastHit hit;
 		float speed;
+		bool boostReady = true;
+		float rayDistance = 5;
 		public float accelForce = 100f;
 
 		public virtual void Start() {
@@ -48,15 +50,14 @@ using System.Collections;
 
 		Debug.DrawRay (transform.position, -myNormal, Color.red);
 
-			// The ray is only one unit long. With the default hover height of 2, this is shorter
-			// than the height the craft is meant to hold.
-			if (Physics.Raycast( ray, out hit, 1, layerMask.value)) {
+			// The ray reaches past the default hover height of 2, as the opponents' rays do.
+			if (Physics.Raycast( ray, out hit, rayDistance, layerMask.value)) {
 				// if it hit something...
 				myNormal = Vector3.Lerp(myNormal, hit.normal, Time.deltaTime);
 			}
-		// The hit is a field, so when the ray misses, distance keeps the last successful hit's
-		// value instead of resetting.
-		distance = hit.distance;
+		// A miss leaves hit empty with distance 0; no ground within reach counts as the ray's
+		// length instead, so applyForce pushes the craft down rather than up without end.
+		distance = hit.collider != null ? hit.distance : rayDistance;
 		
 		// Keyboard thrust is read only in the Windows editor and touch thrust only on Android, so
 		// other platforms get no forward force here.
@@ -116,9 +117,10 @@ using System.Collections;
 
 				applyForce();
 
-		// A new coroutine starts every frame. While onBoost is set, each one waits boostTime and
-		// then resets speed, so boost ends after about boostTime from when it was first pressed.
-		StartCoroutine (boost ());
+		// boostReady lets one boost coroutine run at a time, so boost ends boostTime after it was
+		// pressed and a later press is not cut short by an earlier one.
+		if (onBoost && boostReady)
+			StartCoroutine (boost ());
 
 
 		}
@@ -247,11 +249,13 @@ using System.Collections;
 	public virtual IEnumerator boost(){
 
 				if (onBoost == true) {
+						boostReady = false;
 						speed = maxSpeed;
 					
 						yield return new WaitForSeconds (boostTime);
 						onBoost = false;
 						speed = normalSpeed;
+						boostReady = true;
 				}
 
 		}

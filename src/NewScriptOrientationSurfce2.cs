@@ -38,9 +38,9 @@ using UnityEngine;
 		
 		// Only the first contact point is used. A collision always reports at least one.
 		ContactPoint contact = collision.contacts[0];
-		// This rewrites global gravity for every rigidbody in the scene, pointing it into the
-		// latest contact surface at strength 5.
-		Physics.gravity = contact.normal * -5;
+		// Only this body is pulled into the latest contact surface, at magneticStrength; the
+		// scene's gravity stays as it is for every other body.
+		rigidbody.AddForce(contact.normal * -magneticStrength);
 		
 		
 		

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using System.Collections;
 
@@ -24,6 +25,7 @@ using System.Collections;
 		private float distance;
 		RaycastHit hit;
 		float speed;
+		bool boostReady = true;
 
 
 
@@ -59,8 +61,7 @@ private Vector3 targetHeading;
 			gameStart = false;
 			previousRotation = transform.eulerAngles.y;
 			targetwaypoint = 0;
-			// The container's own transform is included by GetComponentsInChildren, so waypoint 0
-			// is the container itself.
+			// getWaypoints leaves out the container's own transform, so waypoint 0 is its first child.
 			getWaypoints();
 		}
 
@@ -82,9 +83,8 @@ private Vector3 targetHeading;
 				if (Physics.Raycast( ray, out hit,5,layerMask.value)) {
 						// if it hit something...
 						myNormal = Vector3.Lerp(myNormal, hit.normal, Time.deltaTime);
+						distance = hit.distance;
 				}
-				
-				distance = hit.distance;
 
 
 		
@@ -112,10 +112,10 @@ private Vector3 targetHeading;
 		// cause a jerk.
 		transform.forward = Vector3.SmoothDamp (transform.forward, next, ref velocity, smoothSteer);
 
-		// Looking at position plus forward keeps the current forward but resets roll so the top
-		// faces world up.
+		// Looking at position plus forward keeps the current forward, with the top kept toward
+		// the surface normal.
 		if (faceHeading)
-			transform.LookAt(transform.position + transform.forward);
+			transform.LookAt(transform.position + transform.forward, myNormal);
 		
 		
 		// When a waypoint is reached the index wraps to zero. With loop off, the component
@@ -131,8 +131,8 @@ private Vector3 targetHeading;
 				if (!loop) enabled = false;
 			}
 		}
-		// This is the raw Euler difference. Crossing 0 or 360 degrees gives a jump of about ±360.
-		rotationMagnitude = transform.eulerAngles.y - previousRotation;
+		// The shortest signed difference, so crossing 0 or 360 degrees gives no jump of about ±360.
+		rotationMagnitude = Mathf.DeltaAngle(previousRotation, transform.eulerAngles.y);
 		previousRotation = transform.eulerAngles.y;
 
 		
@@ -141,7 +141,8 @@ private Vector3 targetHeading;
 		applyFixedHover ();
 
 		
-		StartCoroutine (boost ());
+		// boostReady lets one boost coroutine run at a time, so none ends a later boost early.
+		if (onBoost && boostReady) StartCoroutine (boost ());
 		
 	}
 	
@@ -221,11 +222,13 @@ private Vector3 targetHeading;
 	public virtual IEnumerator boost(){
 		
 		if (onBoost == true) {
+			boostReady = false;
 			speed = maxSpeed;
 			
 			yield return new WaitForSeconds (boostTime);
 			onBoost = false;
 			speed = normalSpeed;
+			boostReady = true;
 		}
 		
 	}
@@ -238,7 +241,8 @@ private Vector3 targetHeading;
 
 		public virtual void getWaypoints(){
 		
-		waypoints = waypointContainer.GetComponentsInChildren<Transform>();
+		// The container's own transform comes first; only what it holds are waypoints.
+		waypoints = waypointContainer.GetComponentsInChildren<Transform>().Skip(1).ToArray();
 	}
 	
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using System.Collections;
 
@@ -52,6 +53,7 @@ public class OpponentMagnetic3 : MonoBehaviour
 	private float distance;
 	RaycastHit hit;
 	float speed;
+	bool boostReady = true;
 	private Vector3 surfaceNormal;
 	Vector3 myForward;
 	Quaternion targetRotation;
@@ -122,7 +124,8 @@ public class OpponentMagnetic3 : MonoBehaviour
 				if (!loop) enabled = false;
 			}
 		}
-		rotationMagnitude = transform.eulerAngles.y - previousRotation;
+		// The shortest signed difference, so crossing 0 or 360 degrees gives no jump of about ±360.
+		rotationMagnitude = Mathf.DeltaAngle(previousRotation, transform.eulerAngles.y);
 		previousRotation = transform.eulerAngles.y;
 		
 
@@ -130,7 +133,8 @@ public class OpponentMagnetic3 : MonoBehaviour
 		applyFixedHover ();
 
 		
-		StartCoroutine (boost ());
+		// boostReady lets one boost coroutine run at a time, so none ends a later boost early.
+		if (onBoost && boostReady) StartCoroutine (boost ());
 		
 	}
 	
@@ -148,11 +152,13 @@ public class OpponentMagnetic3 : MonoBehaviour
 	public virtual IEnumerator boost(){
 		
 		if (onBoost == true) {
+			boostReady = false;
 			speed = maxBoost;
 			
 			yield return new WaitForSeconds (boostTime);
 			onBoost = false;
 			speed = normalSpeed;
+			boostReady = true;
 		}
 		
 	}
@@ -162,7 +168,7 @@ public class OpponentMagnetic3 : MonoBehaviour
 			if (distance < distanceToGround )
 				if(rigidbody.velocity.sqrMagnitude > 10 && hit.collider != null)
 						transform.Translate(Vector3.up *(distanceToGround- distance), Space.Self);
-				else if (distance < distanceToGround )
+				else if (hit.collider != null)
 						transform.Translate(Vector3.up *(distanceToGround-distance) * Time.deltaTime, Space.Self);
 				
 				
@@ -173,11 +179,9 @@ public class OpponentMagnetic3 : MonoBehaviour
 		// No ground within 5 units: roll is eased toward zero and jumping is set, so FixedUpdate
 		// pulls the craft down along its normal.
 		if (hit.collider == null) {
-						// This lerps the quaternion's raw z component, not an Euler angle.
-						float rot = Mathf.Lerp (transform.rotation.z, 0, Time.deltaTime);
-						Quaternion angle = transform.rotation;
-						angle.z = rot;
-						transform.rotation = angle;
+						// The roll eases toward zero on the same heading and pitch.
+						Vector3 angle = transform.eulerAngles;
+						transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (angle.x, angle.y, 0), Time.deltaTime);
 			
 						jumping = true;
 				}
@@ -186,7 +190,8 @@ public class OpponentMagnetic3 : MonoBehaviour
 		
 	public virtual void getWaypoints(){
 		
-		waypoints = waypointContainer.GetComponentsInChildren<Transform>();
+		// The container's own transform comes first; only what it holds are waypoints.
+		waypoints = waypointContainer.GetComponentsInChildren<Transform>().Skip(1).ToArray();
 	}
 	
 		public virtual float GetRotationMagnitude(){

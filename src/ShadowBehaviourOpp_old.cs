@@ -32,6 +32,8 @@ public class ShadowBehaviourOpp_old : MonoBehaviour
         thisTransform.localPosition = correctedZlocalPosition;
 
         //Correct Y position
+        // The shadow hangs under its opponent, which measures its own distance to the ground.
+        thisDistance = thisTransform.parent.GetComponent<BackupOpponentMagnetic2>().distance;
         float shadowY = -thisDistance + distanceFromGround;
         Vector3 correctedYLocalPosition = thisTransform.localPosition;
         correctedYLocalPosition.y = shadowY;

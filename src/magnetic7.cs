@@ -38,6 +38,8 @@ public class magnetic7 : MonoBehaviour {
 	private float distance;
 	private RaycastHit hit;
 	private float speed;
+	private bool boostReady = true;
+	private float rayDistance = 5;
 	public float accelForce = 100;
 	
 
@@ -52,11 +54,13 @@ public class magnetic7 : MonoBehaviour {
 	    Ray ray;
 	    ray = new Ray(transform.position, -myNormal);
 		Debug.DrawRay(transform.position, -myNormal, Color.red);
-	    // The ray reaches only 1 unit, and the normal eases 2% toward the surface per 0.02 s step.
-	    if(Physics.Raycast(ray, out hit, 1, layerMask.value))
+	    // The ray reaches past the hover height of 2, and the normal eases 2% toward the surface
+	    // per 0.02 s step.
+	    if(Physics.Raycast(ray, out hit, rayDistance, layerMask.value))
 	      	myNormal = Vector3.Lerp(myNormal, hit.normal, Time.deltaTime);
 		
-		distance = hit.distance;
+		// No ground within reach counts as the ray's length, not the miss's 0, so the craft comes down.
+		distance = hit.collider != null ? hit.distance : rayDistance;
 		
 		// The keyboard drives only in the Windows editor; on Android any touch pushes forward.
 		if(Application.platform == RuntimePlatform.WindowsEditor){
@@ -89,9 +93,9 @@ public class magnetic7 : MonoBehaviour {
 			Application.Quit();
 		}
 		
-		// Started every frame; while onBoost is set, each run holds speed at maxSpeed for
-		// boostTime seconds, then restores normalSpeed.
-		StartCoroutine(boost());
+		// One run at a time: it holds speed at maxSpeed for boostTime seconds, then restores
+		// normalSpeed.
+		if(onBoost && boostReady) StartCoroutine(boost());
 		
 	}
 	
@@ -182,10 +186,12 @@ public class magnetic7 : MonoBehaviour {
 	
 	 IEnumerator boost () {
     	if(onBoost == true) {
+		boostReady = false;
 		speed = maxSpeed;
 		yield return new WaitForSeconds(boostTime);
 		onBoost = false;
 		speed = normalSpeed;
+		boostReady = true;
     	}
  	}
 	

@@ -94,7 +94,6 @@ namespace UnityEngine {
 
 	public static class Physics {
 		public const int DefaultRaycastLayers = ~(1 << 2);
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 
 		static IEnumerable<Collider> Colliders() {
@@ -142,7 +141,7 @@ namespace UnityEngine {
 			}).ToArray();
 		}
 
-		internal static void Reset() { touching.Clear(); gravity = new Vector3(0, -9.81f, 0); }
+		internal static void Reset() { touching.Clear(); }
 
 		internal static void Step(float dt) {
 			foreach(Rigidbody r in Host.Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
