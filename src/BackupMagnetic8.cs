@@ -172,7 +172,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 		
 		Input.multiTouchEnabled = true;
 		
-		lengthOfPositionArray = UnityScript.Lang.Extensions.get_length(positionValues);		
+		lengthOfPositionArray = positionValues.Length;		
 		
 	}
 	
@@ -490,15 +490,15 @@ public class BackupMagnetic8 : MonoBehaviour {
 	}
 	
 	public void getWaypoints() {
-		potentialWaypoints = ((UnityScript.Lang.Array)(System.Array)waypointContainer.GetComponentsInChildren(typeof(Transform)));
-		waypoints = ((Transform[])(potentialWaypoints.ToBuiltin(typeof(Transform))));
+		potentialWaypoints = waypointContainer.GetComponentsInChildren(typeof(Transform));
+		waypoints = (Transform[])potentialWaypoints.ToBuiltin(typeof(Transform));
 	}
 	
 	public void switchWaypoints() {
 		distFromNextWaypoint = Vector3.Distance(thisTransform.position, waypoints[targetwaypoint].position);
 		if (distFromNextWaypoint <= waypointRadius) {
 			targetwaypoint++;
-			if (targetwaypoint >= UnityScript.Lang.Extensions.get_length(waypoints)) {
+			if (targetwaypoint >= waypoints.Length) {
 				targetwaypoint = 0;
 				if (!loop) {
 					this.enabled = false;
@@ -537,7 +537,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 	
 	public void calculatePosition() {
 		tempDistanceFromStart = distanceFromStart;
-		QuickSort(positionValues, 0, UnityScript.Lang.Extensions.get_length(positionValues) - 1);
+		QuickSort(positionValues, 0, positionValues.Length - 1);
 		//tempDistanceFromStart assegna il valore della actual distanceFromStart
 		
 		

@@ -122,6 +122,4 @@ public class CalculateOfPositionsWithColliders : MonoBehaviour {
 		CancelInvoke("CalculatePosition");
 		Camera.main.audio.volume = 0.25f;
 	}
-
-	public virtual void Main() {}
 }

@@ -98,10 +98,10 @@ public class ControlsOfShip : MonoBehaviour {
 		TargetFPS = PlayerPrefs.GetInt("FPS");
 		if(GameStats.showFPS) {
 			onScreenFPS.SetActive(true);
-			((FPS)gameObject.GetComponent(typeof(FPS))).enabled = true;
+			gameObject.GetComponent<FPS>().enabled = true;
 		} else {
 			onScreenFPS.SetActive(false);
-			((FPS)gameObject.GetComponent(typeof(FPS))).enabled = false;
+			gameObject.GetComponent<FPS>().enabled = false;
 		}
 		SetFramerate(TargetFPS);
 		onControls = true;
@@ -172,7 +172,7 @@ public class ControlsOfShip : MonoBehaviour {
 		}
 
 		if(Autopilot) {
-			((MainPlayerAutoPilotBehaviour)gameObject.GetComponent(typeof(MainPlayerAutoPilotBehaviour))).enabled = true;
+			gameObject.GetComponent<MainPlayerAutoPilotBehaviour>().enabled = true;
 		}
 		if(!gameStart && !raceEnded) {
 			FillEnergy();
@@ -498,6 +498,4 @@ public class ControlsOfShip : MonoBehaviour {
 				break;
 		}
 	}
-
-	public virtual void Main() {}
 }

@@ -17,14 +17,13 @@ public class DrawWaypointWhiteBlue : MonoBehaviour {
 	}
 	
 	public virtual void OnDrawGizmos(){
-		Component[] components_array = gameObject.GetComponentsInChildren(typeof(Transform));
-		waypointArray = ((Transform[])(((UnityScript.Lang.Array)(System.Array)gameObject.GetComponentsInChildren(typeof(Transform)))).ToBuiltin(typeof(Transform)));
+		waypointArray = gameObject.GetComponentsInChildren<Transform>();
 		// This radius is a whole number set per instance in the inspector, unlike the static
 		// radius the other waypoint drawers read.
 		int sphereRadius = SphereRadius;
 		Gizmos.color = Color.white;
 		
-		foreach(Transform child_waypoint in components_array) 
+		foreach(Transform child_waypoint in waypointArray) 
 			Gizmos.DrawWireSphere(child_waypoint.position, sphereRadius);
 		Gizmos.color = Color.blue;
 		

@@ -10,12 +10,11 @@ public class DrawWaypointsMagenWhite : MonoBehaviour {
 	/// comes first.
 	/// </summary>
 	public virtual void OnDrawGizmos(){
-		Component[] components_array = gameObject.GetComponentsInChildren(typeof(Transform));
-		waypointArray = ((Transform[])(((UnityScript.Lang.Array)(System.Array)gameObject.GetComponentsInChildren(typeof(Transform)))).ToBuiltin(typeof(Transform)));
+		waypointArray = gameObject.GetComponentsInChildren<Transform>();
 		float sphereRadius = CalculateOfPositionsWithColliders.waypointRadius;
 		Gizmos.color = Color.magenta;
 		
-		foreach(Transform child_waypoint in components_array) 
+		foreach(Transform child_waypoint in waypointArray) 
 			Gizmos.DrawWireSphere(child_waypoint.position, sphereRadius);
 		Gizmos.color = Color.white;
 		

@@ -14,7 +14,7 @@ public class ExaustFlareBehaviourOpp : MonoBehaviour {
 	/// An object named OpponentPrefab must exist when this starts.
 	/// </summary>
 	public virtual void Start(){
-		veicleVel = ((OpponentBehaviourWithColliderWaypoints)(GameObject.Find("OpponentPrefab").GetComponent("OpponentBehaviourWithColliderWaypoints")));
+		veicleVel = GameObject.Find("OpponentPrefab").GetComponent<OpponentBehaviourWithColliderWaypoints>();
 	}
 	
 	public virtual void Update(){

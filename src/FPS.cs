@@ -32,7 +32,7 @@ public class FPS : MonoBehaviour {
 		// Shows the mean of the samples once per interval: 30 frames at 60 fps over 0.5 s read
 		// 60.00.
 		if(timeleft <= 0.0) {
-			guiText.text = System.String.Concat("", (accum / frames).ToString("f2"));
+			guiText.text = (accum / frames).ToString("f2");
 			timeleft = updateInterval;
 			accum = 0;
 			frames = 0;

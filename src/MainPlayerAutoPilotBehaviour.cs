@@ -94,6 +94,4 @@ public class MainPlayerAutoPilotBehaviour: MonoBehaviour {
 
 				thisTransform.Rotate(0, yAngle, 0);
 			}
-
-			public virtual void Main () {}
 }

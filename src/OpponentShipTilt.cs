@@ -23,6 +23,4 @@ public class OpponentShipTilt: MonoBehaviour {
 				// Damping by angle crosses the 0/360 wrap of localEulerAngles the short way.
 				thisTransform.localEulerAngles= new Vector3(thisTransform.localEulerAngles.x, thisTransform.localEulerAngles.y, Mathf.SmoothDampAngle(thisTransform.localEulerAngles.z, inputAngle, ref yVelocity, smooth));
 			}
-	
-			public virtual void Main () {}
 }

@@ -24,13 +24,13 @@ public class WaypointsController : MonoBehaviour {
     }
 
     public void getWaypoints(GameObject waypointContainer) {
-        potentialWaypoints = ((UnityScript.Lang.Array)(System.Array)waypointContainer.GetComponentsInChildren(typeof(Transform)));
+        potentialWaypoints = waypointContainer.GetComponentsInChildren(typeof(Transform));
         // Drops the container's own Transform, which GetComponentsInChildren returns first,
         // leaving only descendants.
         potentialWaypoints.Shift();
         if (reverse) { 
             potentialWaypoints.Reverse();    
         }
-        waypoints = ((Transform[])(potentialWaypoints.ToBuiltin(typeof(Transform))));
+        waypoints = (Transform[])potentialWaypoints.ToBuiltin(typeof(Transform));
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the UnityScript runtime's Array (a growable list of objects) and its length helper.
+// Stand-in for the UnityScript runtime's Array (a growable list of objects).
 using System;
 using System.Collections.Generic;
 
@@ -18,9 +18,5 @@ namespace UnityScript.Lang {
 			for(int i = 0; i < items.Count; i++) result.SetValue(items[i], i);
 			return result;
 		}
-	}
-
-	public static class Extensions {
-		public static int get_length(System.Array a) { return a.Length; }
 	}
 }

@@ -74,7 +74,6 @@ namespace UnityEngine {
 		}
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component[] GetComponentsInChildren(Type type) {
 			List<Component> found = new List<Component>();
