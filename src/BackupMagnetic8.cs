@@ -142,7 +142,6 @@ public class BackupMagnetic8 : MonoBehaviour {
 	}
 	
 	public void Start() {
-		int time = 0;
 		//usato per leggere la posizione relativa agli avversari
 		InvokeRepeating("calculatePosition", 0, 0.3f);
 		//resetta l'uso della ram??
@@ -168,7 +167,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 		//assegna al numero del wayPoint 0       
 		targetwaypoint = 0;
 		//stoppa lo stato attivo dell'applicazione
-		Screen.sleepTimeout = (int)time;
+		Screen.sleepTimeout = 0;
 		
 		Input.multiTouchEnabled = true;
 		
@@ -265,7 +264,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 			rigidbody.AddForce(Vector3.down * downForce, ForceMode.Force);
 		
 		
-		if (!(distance >= distanceToGround) && hit.collider != null)
+		if (distance < distanceToGround && hit.collider != null)
 			jumping = false;
 	}
 	
@@ -300,15 +299,15 @@ public class BackupMagnetic8 : MonoBehaviour {
 	public void applyFixedHover() {
 		if (!jumping) {
 			//ciclo originale
-			if (!(distance >= distanceToGround))
-				if (!(rigidbody.velocity.sqrMagnitude <= 10) && hit.collider != null) {
+			if (distance < distanceToGround)
+				if (rigidbody.velocity.sqrMagnitude > 10 && hit.collider != null) {
 					thisTransform.Translate(Vector3.up * (distanceToGround - distance), Space.World);
 				}
 				else {
-						if (!(distance >= distanceToGround))
+						if (distance < distanceToGround)
 							thisTransform.Translate(Vector3.up * (distanceToGround - distance) * Time.deltaTime, Space.World);
 					}
-			if (!(distance <= distanceToGround) && hit.collider != null)
+			if (distance > distanceToGround && hit.collider != null)
 				thisTransform.Translate(Vector3.down * (distance - distanceToGround), Space.World);
 		}
 	}
@@ -371,7 +370,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 	public void OnTriggerStay(Collider other) {
 		if (other.tag == "energyFloor") {
 			EnergyMeter.sliderValue += EnergyDrop * 4 * Time.deltaTime;
-			if (!(EnergyMeter.sliderValue <= 0.2f))
+			if (EnergyMeter.sliderValue > 0.2f)
 				boostDeactivated = false;
 		}
 		
@@ -521,7 +520,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 		
 		if (startBestLap >= 2) {
 			prevLap = elapsedTime;
-			if (!(prevLap >= fastestLap))
+			if (prevLap < fastestLap)
 				fastestLap = prevLap;
 			AddLap();
 			fastLapMin = (int)(fastestLap / 60f);
@@ -541,8 +540,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 		//tempDistanceFromStart assegna il valore della actual distanceFromStart
 		
 		
-		i = 0;
-		for (; i < lengthOfPositionArray; i++){
+		for (i = 0; i < lengthOfPositionArray; i++){
 			if (positionValues[i] == tempDistanceFromStart)
 				positioning = i + 1; 
 			
@@ -602,7 +600,7 @@ public class BackupMagnetic8 : MonoBehaviour {
 		relativeSurface = thisTransform.InverseTransformPoint(target);
 		if (!jumping) {    
 			
-			if (!(distance >= distanceToGround) && !(rigidbody.velocity.sqrMagnitude >= 10) && hit.collider != null) {
+			if (distance < distanceToGround && rigidbody.velocity.sqrMagnitude < 10 && hit.collider != null) {
 				thisTransform.Translate(Vector3.up * (distanceToGround - distance) * Time.deltaTime, Space.World);
 			}
 			else

@@ -147,43 +147,43 @@ using UnityEngine;
 	 {		
 		// Update current best lap times
 
-		track1Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[0], (int)loadedLapData[1], (int)loadedLapData[2]);
-		track2Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[3], (int)loadedLapData[4], (int)loadedLapData[5]);
-		track3Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[6], (int)loadedLapData[7], (int)loadedLapData[8]);
-		track4Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[9], (int)loadedLapData[10], (int)loadedLapData[11]);
-		track5Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[12], (int)loadedLapData[13], (int)loadedLapData[14]);
-		track6Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[15], (int)loadedLapData[16], (int)loadedLapData[17]);
-		track7Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[18], (int)loadedLapData[19], (int)loadedLapData[20]);
-		track8Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[21], (int)loadedLapData[22], (int)loadedLapData[23]);
-		track9Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[24], (int)loadedLapData[25], (int)loadedLapData[26]);
-		track10Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[27], (int)loadedLapData[28], (int)loadedLapData[29]);
-		track11Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[30], (int)loadedLapData[31], (int)loadedLapData[32]);
-		track12Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[33], (int)loadedLapData[34], (int)loadedLapData[35]);
-		track13Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[36], (int)loadedLapData[37], (int)loadedLapData[38]);
-		track14Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[39], (int)loadedLapData[40], (int)loadedLapData[41]);
-		track15Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[42], (int)loadedLapData[43], (int)loadedLapData[44]);
-		track16Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[45], (int)loadedLapData[46], (int)loadedLapData[47]);
-		track17Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)loadedLapData[48], (int)loadedLapData[49], (int)loadedLapData[50]);		
+		track1Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[0], loadedLapData[1], loadedLapData[2]);
+		track2Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[3], loadedLapData[4], loadedLapData[5]);
+		track3Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[6], loadedLapData[7], loadedLapData[8]);
+		track4Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[9], loadedLapData[10], loadedLapData[11]);
+		track5Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[12], loadedLapData[13], loadedLapData[14]);
+		track6Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[15], loadedLapData[16], loadedLapData[17]);
+		track7Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[18], loadedLapData[19], loadedLapData[20]);
+		track8Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[21], loadedLapData[22], loadedLapData[23]);
+		track9Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[24], loadedLapData[25], loadedLapData[26]);
+		track10Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[27], loadedLapData[28], loadedLapData[29]);
+		track11Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[30], loadedLapData[31], loadedLapData[32]);
+		track12Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[33], loadedLapData[34], loadedLapData[35]);
+		track13Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[36], loadedLapData[37], loadedLapData[38]);
+		track14Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[39], loadedLapData[40], loadedLapData[41]);
+		track15Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[42], loadedLapData[43], loadedLapData[44]);
+		track16Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[45], loadedLapData[46], loadedLapData[47]);
+		track17Time.text = string.Format("{0:00}'{1:00}''{2:00}", loadedLapData[48], loadedLapData[49], loadedLapData[50]);		
 		
 		// Update best lap times
 		
-		bestTrack1Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[0], (int)convertedBOATdata[1], (int)convertedBOATdata[2]);
-		bestTrack2Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[3], (int)convertedBOATdata[4], (int)convertedBOATdata[5]);
-		bestTrack3Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[6], (int)convertedBOATdata[7], (int)convertedBOATdata[8]);
-		bestTrack4Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[9], (int)convertedBOATdata[10], (int)convertedBOATdata[11]);
-		bestTrack5Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[12], (int)convertedBOATdata[13], (int)convertedBOATdata[14]);
-		bestTrack6Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[15], (int)convertedBOATdata[16], (int)convertedBOATdata[17]);
-		bestTrack7Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[18], (int)convertedBOATdata[19], (int)convertedBOATdata[20]);
-		bestTrack8Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[21], (int)convertedBOATdata[22], (int)convertedBOATdata[23]);
-		bestTrack9Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[24], (int)convertedBOATdata[25], (int)convertedBOATdata[26]);
-		bestTrack10Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[27], (int)convertedBOATdata[28], (int)convertedBOATdata[29]);
-		bestTrack11Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[30], (int)convertedBOATdata[31], (int)convertedBOATdata[32]);
-		bestTrack12Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[33], (int)convertedBOATdata[34], (int)convertedBOATdata[35]);
-		bestTrack13Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[36], (int)convertedBOATdata[37], (int)convertedBOATdata[38]);
-		bestTrack14Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[39], (int)convertedBOATdata[40], (int)convertedBOATdata[41]);
-		bestTrack15Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[42], (int)convertedBOATdata[43], (int)convertedBOATdata[44]);
-		bestTrack16Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[45], (int)convertedBOATdata[46], (int)convertedBOATdata[47]);
-		bestTrack17Time.text = string.Format("{0:00}'{1:00}''{2:00}", (int)convertedBOATdata[48], (int)convertedBOATdata[49], (int)convertedBOATdata[50]);
+		bestTrack1Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[0], convertedBOATdata[1], convertedBOATdata[2]);
+		bestTrack2Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[3], convertedBOATdata[4], convertedBOATdata[5]);
+		bestTrack3Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[6], convertedBOATdata[7], convertedBOATdata[8]);
+		bestTrack4Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[9], convertedBOATdata[10], convertedBOATdata[11]);
+		bestTrack5Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[12], convertedBOATdata[13], convertedBOATdata[14]);
+		bestTrack6Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[15], convertedBOATdata[16], convertedBOATdata[17]);
+		bestTrack7Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[18], convertedBOATdata[19], convertedBOATdata[20]);
+		bestTrack8Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[21], convertedBOATdata[22], convertedBOATdata[23]);
+		bestTrack9Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[24], convertedBOATdata[25], convertedBOATdata[26]);
+		bestTrack10Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[27], convertedBOATdata[28], convertedBOATdata[29]);
+		bestTrack11Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[30], convertedBOATdata[31], convertedBOATdata[32]);
+		bestTrack12Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[33], convertedBOATdata[34], convertedBOATdata[35]);
+		bestTrack13Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[36], convertedBOATdata[37], convertedBOATdata[38]);
+		bestTrack14Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[39], convertedBOATdata[40], convertedBOATdata[41]);
+		bestTrack15Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[42], convertedBOATdata[43], convertedBOATdata[44]);
+		bestTrack16Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[45], convertedBOATdata[46], convertedBOATdata[47]);
+		bestTrack17Time.text = string.Format("{0:00}'{1:00}''{2:00}", convertedBOATdata[48], convertedBOATdata[49], convertedBOATdata[50]);
 		
 		// Best times in selection screens
 		
@@ -205,23 +205,23 @@ using UnityEngine;
 		bestTimeTrack16InSelection.text = "BEST LAP: "+ bestTrack16Time.text;
 		bestTimeTrack17InSelection.text = "BEST LAP: "+ bestTrack17Time.text;	
 		
-		totalTimeTrack1InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[0], (int)convertedTotalTimesData[1], (int)convertedTotalTimesData[2]);
-		totalTimeTrack2InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[3], (int)convertedTotalTimesData[4], (int)convertedTotalTimesData[5]);
-		totalTimeTrack3InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[6], (int)convertedTotalTimesData[7], (int)convertedTotalTimesData[8]);
-		totalTimeTrack4InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[9], (int)convertedTotalTimesData[10], (int)convertedTotalTimesData[11]);
-		totalTimeTrack5InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[12], (int)convertedTotalTimesData[13], (int)convertedTotalTimesData[14]);
-		totalTimeTrack6InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[15], (int)convertedTotalTimesData[16], (int)convertedTotalTimesData[17]);
-		totalTimeTrack7InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[18], (int)convertedTotalTimesData[19], (int)convertedTotalTimesData[20]);
-		totalTimeTrack8InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[21], (int)convertedTotalTimesData[22], (int)convertedTotalTimesData[23]);
-		totalTimeTrack9InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[24], (int)convertedTotalTimesData[25], (int)convertedTotalTimesData[26]);
-		totalTimeTrack10InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[27], (int)convertedTotalTimesData[28], (int)convertedTotalTimesData[29]);
-		totalTimeTrack11InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[30], (int)convertedTotalTimesData[31], (int)convertedTotalTimesData[32]);
-		totalTimeTrack12InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[33], (int)convertedTotalTimesData[34], (int)convertedTotalTimesData[35]);
-		totalTimeTrack13InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[36], (int)convertedTotalTimesData[37], (int)convertedTotalTimesData[38]);
-		totalTimeTrack14InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[39], (int)convertedTotalTimesData[40], (int)convertedTotalTimesData[41]);
-		totalTimeTrack15InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[42], (int)convertedTotalTimesData[43], (int)convertedTotalTimesData[44]);
-		totalTimeTrack16InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[45], (int)convertedTotalTimesData[46], (int)convertedTotalTimesData[47]);
-		totalTimeTrack17InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", (int)convertedTotalTimesData[48], (int)convertedTotalTimesData[49], (int)convertedTotalTimesData[50]);
+		totalTimeTrack1InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[0], convertedTotalTimesData[1], convertedTotalTimesData[2]);
+		totalTimeTrack2InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[3], convertedTotalTimesData[4], convertedTotalTimesData[5]);
+		totalTimeTrack3InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[6], convertedTotalTimesData[7], convertedTotalTimesData[8]);
+		totalTimeTrack4InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[9], convertedTotalTimesData[10], convertedTotalTimesData[11]);
+		totalTimeTrack5InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[12], convertedTotalTimesData[13], convertedTotalTimesData[14]);
+		totalTimeTrack6InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[15], convertedTotalTimesData[16], convertedTotalTimesData[17]);
+		totalTimeTrack7InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[18], convertedTotalTimesData[19], convertedTotalTimesData[20]);
+		totalTimeTrack8InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[21], convertedTotalTimesData[22], convertedTotalTimesData[23]);
+		totalTimeTrack9InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[24], convertedTotalTimesData[25], convertedTotalTimesData[26]);
+		totalTimeTrack10InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[27], convertedTotalTimesData[28], convertedTotalTimesData[29]);
+		totalTimeTrack11InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[30], convertedTotalTimesData[31], convertedTotalTimesData[32]);
+		totalTimeTrack12InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[33], convertedTotalTimesData[34], convertedTotalTimesData[35]);
+		totalTimeTrack13InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[36], convertedTotalTimesData[37], convertedTotalTimesData[38]);
+		totalTimeTrack14InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[39], convertedTotalTimesData[40], convertedTotalTimesData[41]);
+		totalTimeTrack15InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[42], convertedTotalTimesData[43], convertedTotalTimesData[44]);
+		totalTimeTrack16InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[45], convertedTotalTimesData[46], convertedTotalTimesData[47]);
+		totalTimeTrack17InSelection.text = "Total Time: " + string.Format("{0:00}'{1:00}''{2:00}", convertedTotalTimesData[48], convertedTotalTimesData[49], convertedTotalTimesData[50]);
 		
 		// Update total credits
 		

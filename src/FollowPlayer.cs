@@ -50,10 +50,8 @@ public class FollowPlayer : MonoBehaviour {
 		targetAngle = target.transform.eulerAngles.y;
 		var angle = Mathf.SmoothDampAngle(thisTransform.eulerAngles.y, targetAngle, ref yVelocity, smooth);
 		var eulerAngles = thisTransform.eulerAngles;
-		float angle2;
-		eulerAngles.y = angle2 = angle;
-		Vector3 vector;
-		thisTransform.eulerAngles = vector = eulerAngles;
+		eulerAngles.y = angle;
+		thisTransform.eulerAngles = eulerAngles;
 	}
 	public virtual void smoothDumpCamera() {
 		//collect the player's turn

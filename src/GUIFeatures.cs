@@ -127,7 +127,6 @@ public class GUIFeatures : MonoBehaviour {
 	public virtual void OnGUI(){
 		GUI.skin = mySkin;
 		GUI.matrix = matrix;
-		offset = Vector2.zero;
 		offset = new Vector2(screenOffset[currentScreen].x, screenOffset[currentScreen].y);
 		if(currentScreen == 0) {
 			GUI.DrawTexture(new Rect (offset.x - (logo.width*0.5f), offset.y - (logo.height*0.5f), logo.width, logo.height), logo);
@@ -176,15 +175,13 @@ public class GUIFeatures : MonoBehaviour {
 			// 0.9, and the index is 1.
 			var  rate = (-0.5f + Mathf.Repeat((Time.time - timeOffset)*0.2f, bgImgs.Length));
 			// Alpha rises from 0 to 1 in 2.5 s and falls back in another 2.5 s.
-			var  _alpha = Mathf.PingPong((Time.time - timeOffset)*0.4f, 1);
-			var  _col = GUI.color;
-			_col.a = _alpha;
-			GUI.color = _col;
+			var  fadeCol = GUI.color;
+			fadeCol.a = Mathf.PingPong((Time.time - timeOffset)*0.4f, 1);
+			GUI.color = fadeCol;
 			GUI.DrawTexture(new Rect (offset.x - 256 , offset.y - 256 , 512, 512), bgImgs[(int)Mathf.Clamp(Mathf.Round(rate), 0, bgImgs.Length)]); 		
 			// Full opacity returns before the remaining controls, so only the image fades.
-			var  fullAlpha = 1.0f;
 			var  fullCol = GUI.color;
-			fullCol.a = fullAlpha;
+			fullCol.a = 1.0f;
 			GUI.color = fullCol;
 			toolbarInt = GUI.Toolbar(new Rect (offset.x - 220, offset.y - 98, 440, 40), toolbarInt, toolbarStrings);
 			namedSlider = BlackishGUI.HorizontalSliderWithLabel(new Rect (offset.x - 220, offset.y - 48, 440, 42), 150, namedSlider, "Slider", mySkin.GetStyle("musicSlider"), mySkin.GetStyle("onOffSliderThumb"), mySkin.GetStyle("SliderLabel"));
@@ -200,9 +197,8 @@ public class GUIFeatures : MonoBehaviour {
 			GUI.backgroundColor = Color.white;
 		}
 		// The overlay is always drawn opaque, whatever colour the page left behind.
-		var  alpha = 1.0f;
 		var  col = GUI.color;
-		col.a = alpha;
+		col.a = 1.0f;
 		GUI.color = col;
 		// The overlay uses the unrotated matrix, so the navigation stays upright when matrixAngle
 		// is set.

@@ -18,11 +18,9 @@ public class ShadowBehaviourOpp_old : MonoBehaviour
 
     public void Update()
     {
-        int zero = 0;
-
         // Local position, so the offsets are measured from the parent, not the world.
         Vector3 correctedXLocalPosition = thisTransform.localPosition;
-        correctedXLocalPosition.x = zero;
+        correctedXLocalPosition.x = 0;
         thisTransform.localPosition = correctedXLocalPosition;
 
         //Correct x = 0, Z position
