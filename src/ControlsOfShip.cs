@@ -121,8 +121,8 @@ public class ControlsOfShip : MonoBehaviour {
 		}
 		boostDeactivated = true;
 		firstLap = true;
-		// -1 is SleepTimeout.NeverSleep, keeping the screen on during a race.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on during a race.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		viewZoom = normalViewZoom;
 		zoomVel = normalZoomVel;
 		ExplosionFinish.SetActive(false);
