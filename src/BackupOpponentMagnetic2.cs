@@ -108,7 +108,7 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 	
 	Transform thisTransform;
 	
-	public bool cacca;
+	public bool playerStarted;
 	
 	
 	
@@ -167,9 +167,9 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 		
 		if (!gameStart) {
 			
-			cacca = ControlsOfShip.gameStart;
+			playerStarted = ControlsOfShip.gameStart;
 			
-			if (cacca) gameStart = true;
+			if (playerStarted) gameStart = true;
 			
 		}
 		

@@ -107,10 +107,10 @@ using UnityEngine;
 	/// </summary>
 	int [] convertedTotalTimesData = new int [51];
 	
-	int X;
-	int z;
-	int w;
-	int y;
+	int bestLapIndex;
+	int bestLapSlot;
+	int totalTimeIndex;
+	int totalTimeSlot;
 	 
 	 	
 	 public void Start()
@@ -232,14 +232,14 @@ using UnityEngine;
 	 
 	 public void ConvertTimes()
 	 {
-		 // X is a field that only DeleteAllData resets, so this loop converts BOATdata only on its
-		 // first call. A later call starts with X already at 17 and writes nothing. Each second of track
-		 // time fills three slots. For example, 83.47 seconds becomes 1, 23 and 4 at indices 3i,
-		 // 3i+1 and 3i+2.
-		 for(; X < BOATdata.Length; X++)
+		 // bestLapIndex is a field that only DeleteAllData resets, so this loop converts BOATdata
+		 // only on its first call. A later call starts with bestLapIndex already at 17 and writes
+		 // nothing. Each track's time fills three slots. For example, 83.47 seconds becomes
+		 // 1, 23 and 4 at indices 3i, 3i+1 and 3i+2.
+		 for(; bestLapIndex < BOATdata.Length; bestLapIndex++)
 		 {
 			// Calculate min, sec from total time		 
-			tempTime = BOATdata[X];
+			tempTime = BOATdata[bestLapIndex];
 					
 			// The cast truncates toward zero, so times of an hour or more still give whole
 			// minutes. For example, 3725 seconds gives 62 minutes, and the "00" format prints 62
@@ -252,21 +252,22 @@ using UnityEngine;
 
 			// Assign converted times to convertedBOATdata array
 							
-			convertedBOATdata[z] = tempLapMin; z++;
-			convertedBOATdata[z] = tempLapSec; z++;
-			convertedBOATdata[z] = tempLapFraction; z++;
+			convertedBOATdata[bestLapSlot] = tempLapMin; bestLapSlot++;
+			convertedBOATdata[bestLapSlot] = tempLapSec; bestLapSlot++;
+			convertedBOATdata[bestLapSlot] = tempLapFraction; bestLapSlot++;
 			 
 		 }
 	 }
 	 
 	 public void ConvertTotalTimes()
 	 {
-		 // This uses the same one-shot pattern as ConvertTimes. The counters w and y persist, so a
-		 // second call converts nothing and y stays at 51 until DeleteAllData resets them.
-		 for(; w < totalTimesData.Length; w++)
+		 // This uses the same one-shot pattern as ConvertTimes. The counters totalTimeIndex and
+		 // totalTimeSlot persist, so a second call converts nothing and totalTimeSlot stays at 51
+		 // until DeleteAllData resets them.
+		 for(; totalTimeIndex < totalTimesData.Length; totalTimeIndex++)
 		 {
 			// Calculate min, sec from total time		 
-			tempTime = totalTimesData[w];
+			tempTime = totalTimesData[totalTimeIndex];
 					
 			tempLapMin = (int)(tempTime / 60);					
 			tempLapSec = (int)(tempTime % 60);
@@ -274,9 +275,9 @@ using UnityEngine;
 
 			// Assign converted times to local convertedTotalTimesData array
 							
-			convertedTotalTimesData[y] = tempLapMin; y++;
-			convertedTotalTimesData[y] = tempLapSec; y++;
-			convertedTotalTimesData[y] = tempLapFraction; y++;
+			convertedTotalTimesData[totalTimeSlot] = tempLapMin; totalTimeSlot++;
+			convertedTotalTimesData[totalTimeSlot] = tempLapSec; totalTimeSlot++;
+			convertedTotalTimesData[totalTimeSlot] = tempLapFraction; totalTimeSlot++;
 			 
 		 }
 	 }
@@ -407,7 +408,7 @@ using UnityEngine;
 		PlayerPrefs.DeleteAll();
 		LoadData();
 		CheckBetterTime();
-		X = z = w = y = 0;
+		bestLapIndex = bestLapSlot = totalTimeIndex = totalTimeSlot = 0;
 		ConvertTimes();
 		ConvertTotalTimes();
 		// The message is optional. If the linked object has no CheckData method, nothing is

@@ -5,7 +5,7 @@ public class ExaustFlareBehaviours : MonoBehaviour {
 	public float ScaleFactor;
 	public float min;
 	public float max;
-	private float cacca;
+	private float flareScale;
 	
 	public ExaustFlareBehaviours() {
 		ScaleFactor = 200;
@@ -16,8 +16,8 @@ public class ExaustFlareBehaviours : MonoBehaviour {
 	public virtual void Update(){
 		// Follows the static lateral force, not speed: with a factor of 200, a force of 30 gives
 		// 0.15.
-		cacca = ControlsOfShip.lateralForce / ScaleFactor;
-		cacca = Mathf.Clamp(cacca, min, max);
-		transform.localScale = new Vector3(cacca, 0, cacca);
+		flareScale = ControlsOfShip.lateralForce / ScaleFactor;
+		flareScale = Mathf.Clamp(flareScale, min, max);
+		transform.localScale = new Vector3(flareScale, 0, flareScale);
 	}
 }

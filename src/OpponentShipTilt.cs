@@ -7,8 +7,8 @@ public class OpponentShipTilt: MonoBehaviour {
 			private float smooth= 0.2f;
 			private float yVelocity;
 			private float inputAngle;
-			float cacca;
-			float cacca2;
+			float steerAngle;
+			float clampedAngle;
 			private Transform thisTransform;
 
 			public virtual void Awake() {
@@ -16,10 +16,10 @@ public class OpponentShipTilt: MonoBehaviour {
 			}
 
 			public virtual void Update () {
-				cacca= OpponentBehaviourWithColliderWaypoints.yAngle;
-				cacca2= Mathf.Clamp (cacca, -1.5f, 1.5f);
+				steerAngle= OpponentBehaviourWithColliderWaypoints.yAngle;
+				clampedAngle= Mathf.Clamp (steerAngle, -1.5f, 1.5f);
 				// Clamping to ±1.5 caps the roll at ±30 degrees; a yAngle of 0.5 gives -10.
-				inputAngle= cacca2 * maxAngle;
+				inputAngle= clampedAngle * maxAngle;
 				// Damping by angle crosses the 0/360 wrap of localEulerAngles the short way.
 				thisTransform.localEulerAngles= new Vector3(thisTransform.localEulerAngles.x, thisTransform.localEulerAngles.y, Mathf.SmoothDampAngle(thisTransform.localEulerAngles.z, inputAngle, ref yVelocity, smooth));
 			}

@@ -155,17 +155,17 @@ public class magnetic7 : MonoBehaviour {
 					if(distance < distanceToGround){
 						// yVelocity is shared by every SmoothDamp here and carries damping state
 						// between branches.
-						float newbuono = Mathf.SmoothDamp(rigidbody.position.y, rigidbody.position.y + (distanceToGround - distance), ref yVelocity, Time.deltaTime);
-						Vector3 buono = rigidbody.position;
-						buono.y = newbuono;
-						rigidbody.position = buono;
+						float raisedY = Mathf.SmoothDamp(rigidbody.position.y, rigidbody.position.y + (distanceToGround - distance), ref yVelocity, Time.deltaTime);
+						Vector3 raisedPos = rigidbody.position;
+						raisedPos.y = raisedY;
+						rigidbody.position = raisedPos;
 					}
 							
 					if(distance > distanceToGround){
-						float newbuonoo = Mathf.SmoothDamp(rigidbody.position.y, rigidbody.position.y - (distance - distanceToGround), ref yVelocity, Time.deltaTime);
-						Vector3 buonoo = rigidbody.position;
-						buonoo.y = newbuonoo;
-						rigidbody.position = buonoo;
+						float loweredY = Mathf.SmoothDamp(rigidbody.position.y, rigidbody.position.y - (distance - distanceToGround), ref yVelocity, Time.deltaTime);
+						Vector3 loweredPos = rigidbody.position;
+						loweredPos.y = loweredY;
+						rigidbody.position = loweredPos;
 					}
 			}
 			else{
