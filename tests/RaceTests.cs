@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // One race of track 4 with ship 1, driven at the keys to the finish, then five seconds of
-// autopilot; what each job shows is taken down on the way.
+// autopilot; what each part of the race shows is taken down on the way.
 public class FullRace {
 	public RaceScene race;
 	public List<string> countdown = new List<string>();
