@@ -281,10 +281,10 @@ public class BackupOpponentMagnetic2 : MonoBehaviour {
 			}
 			
 			if (hit.collider == null) {
-				float a = Mathf.Lerp(thisTransform.rotation.z, 0, Time.deltaTime);
-				Quaternion c = thisTransform.rotation;
-				c.z = a;
-				thisTransform.rotation = c;
+				float easedZ = Mathf.Lerp(thisTransform.rotation.z, 0, Time.deltaTime);
+				Quaternion eased = thisTransform.rotation;
+				eased.z = easedZ;
+				thisTransform.rotation = eased;
 				jumping = true;
 			}
 			

@@ -182,9 +182,8 @@ using System.Collections;
 				// The first lift is smoothed with smoothTimeUp. yVelocity is shared with the later
 				// damping so motion carries over between the two.
 				newPosition = Mathf.SmoothDamp(rigidbody.position.y,targetPosition , ref yVelocity, smoothTimeUp);
-				float applyNewPosition = newPosition;
 				Vector3 targetVector = rigidbody.position;
-				targetVector.y = applyNewPosition;
+				targetVector.y = newPosition;
 				rigidbody.position = targetVector;
 				
 				// gameStart only becomes true once the craft is below the hover height, so until

@@ -169,9 +169,8 @@ private Vector3 targetHeading;
 			
 			
 			
-			float applyNewPosition = newPosition;
 			Vector3 targetVector = rigidbody.position;
-			targetVector.y = applyNewPosition;
+			targetVector.y = newPosition;
 			rigidbody.position = targetVector;
 			
 			gameStart = true;

@@ -141,9 +141,8 @@ public class magnetic7 : MonoBehaviour {
 		if(gameStart == false && distance < distanceToGround){
 			targetPosition = rigidbody.position.y + (distanceToGround - distance);
 			newPosition = Mathf.SmoothDamp(rigidbody.position.y,targetPosition, ref yVelocity, smoothTimeUp);
-			float up = newPosition;
 			Vector3 newPos = rigidbody.position;
-			newPos.y = up;
+			newPos.y = newPosition;
 			rigidbody.position = newPos;
 			gameStart = true;
 		}
