@@ -9,7 +9,7 @@ namespace UnityScript.Lang {
 		public Array(System.Array source) { foreach(object o in source) items.Add(o); }
 		public static implicit operator Array(System.Array source) { return new Array(source); }
 		public int length { get { return items.Count; } }
-		public object this[int index] { get { return items[index]; } set { items[index] = value; } }
+		public object this[int index] { get { return items[index]; } }
 		public void Add(object value) { items.Add(value); }
 		public object Shift() { object first = items[0]; items.RemoveAt(0); return first; }
 		public void Reverse() { items.Reverse(); }
